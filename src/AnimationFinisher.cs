@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class AnimationFinisher : MonoBehaviour 
+{
+	public AnimationFinisher()
+	{
+
+	}
+
+	public void DisableMe()
+	{
+		gameObject.SetActive(false);
+	}
+}

@@ -1,0 +1,116 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class GER : LANG{
+	public GER(){
+	}
+	
+	public override void Load(){
+		dictionary = new Dictionary<string,string>();
+		dictionary.Add(LANG.Key.PLAY.ToString(), "Spielen");
+		dictionary.Add(LANG.Key.NEXT.ToString(), "Weiter");
+		dictionary.Add(LANG.Key.BACK.ToString(), "Zurück");
+		dictionary.Add(LANG.Key.FREE_RIDE.ToString(), "Fahrt");
+		dictionary.Add(LANG.Key.MORE_GAMES.ToString(), "Mehr Spiele");
+		dictionary.Add(LANG.Key.GO_ONLINE.ToString(), "Online");
+		dictionary.Add(LANG.Key.SETTINGS.ToString(), "Einstellungen");
+		dictionary.Add(LANG.Key.GIFTS.ToString(), "Geschenke");
+		dictionary.Add(LANG.Key.STEERING.ToString(), "Steuerinstrument");
+		dictionary.Add(LANG.Key.LANGUAGE.ToString(), "Sprache");
+		dictionary.Add(LANG.Key.YOUTUBE_WATCH_VIDEO.ToString(), "Video ansehen, um 100 Punkte zu verdienen");
+		dictionary.Add(LANG.Key.YOUTUBE_SUBSCRIBE.ToString(), "Unseren Channel abonnieren, um 200 Punkte zu verdienen");
+		dictionary.Add(LANG.Key.WATCH.ToString(), "Ansehen");
+		dictionary.Add(LANG.Key.SUBSCRIBE.ToString(), "Abonnieren");
+		dictionary.Add(LANG.Key.LOADING.ToString(), "Laden...");
+		dictionary.Add(LANG.Key.UNLOCK.ToString(), "Entsperren");
+		dictionary.Add(LANG.Key.LEVEL_LOCKED.ToString(), "Level gesperrt");
+		dictionary.Add(LANG.Key.FINAL_EXAM.ToString(), "Finale Prüfung");
+		dictionary.Add(LANG.Key.PLAY_SOME_MORE_TO_GAIN_XP.ToString(), "Spielen Sie noch etwas, um Punkte zu gewinnen!");
+		dictionary.Add(LANG.Key.GET_READY.ToString(), "Machen Sie sich bereit");
+		dictionary.Add(LANG.Key.LETS_GO.ToString(), "Los geht´s");
+		dictionary.Add(LANG.Key.EARNED_XP.ToString(), "Verdiente Punkte");
+		dictionary.Add(LANG.Key.STOP_ON_SIGN.ToString(), "Anhalten am Stoppschild");
+		dictionary.Add(LANG.Key.CRASHED.ToString(), "Fahrzeug ist zusammengestoßen");
+		dictionary.Add(LANG.Key.NOT_STOPPING_ON_SIGN.ToString(), "An einem Stoppschild nicht anhalten");
+		dictionary.Add(LANG.Key.NOT_STOPPING_ON_RED.ToString(), "Bei rot nicht anhalten!");
+		dictionary.Add(LANG.Key.BLINKER_USAGE.ToString(), "Korrekter Blinkergebrauch");
+		dictionary.Add(LANG.Key.WRONG_BLINKER_USAGE.ToString(), "Falscher Blinkergebrauch");
+		dictionary.Add(LANG.Key.NOT_FOLLOWING_INSTRUCTIONS.ToString(), "Sie folgen nicht den Anweisungen");
+		dictionary.Add(LANG.Key.GAME_PAUSED.ToString(), "Spiel pausiert");
+		dictionary.Add(LANG.Key.LEVEL_COMPLETED.ToString(), "Level vervollständigt");
+		dictionary.Add(LANG.Key.DRIVING_SCHOOL_PASSED.ToString(), "Fahrschule");
+		dictionary.Add(LANG.Key.CONGRATULATIONS.ToString(), "Glückwünsche");
+		dictionary.Add(LANG.Key.FINAL_MESSAGE.ToString(), "Sie haben die Fahrschule bestanden! Sie sind nun bereit für ein echtes Auto :)");
+		dictionary.Add(LANG.Key.LEVEL_FAILED.ToString(), "Level fehlgeschlagen");
+		dictionary.Add(LANG.Key.SELECT_LEVEL.ToString(), "Level auswählen");
+		dictionary.Add(LANG.Key.TOO_MANY_MISTAKES.ToString(), "Zu viele Fehler");
+		dictionary.Add(LANG.Key.UPDATE_AVAILABLE.ToString(), "Neue Version erhältlich!");
+		dictionary.Add(LANG.Key.UPDATE_NOW.ToString(), "Jetzt aktualisieren");
+		dictionary.Add(LANG.Key.UPDATE_LATER.ToString(), "Später");
+		dictionary.Add(LANG.Key.SPEED_LIMIT.ToString(), "Geschwindigkeitsbegrenzung: Sie sind zu schnell");
+		dictionary.Add(LANG.Key.SEATBELT.ToString(), "Sicherheitsgurt");
+		dictionary.Add(LANG.Key.FOLLOWING_INSTRUCTIONS.ToString(), "Sie folgen den Anweisungen");
+		dictionary.Add(LANG.Key.EXIT_GAME.ToString(), "verlassen");
+		dictionary.Add(LANG.Key.CONTACT.ToString(), "Kontakieren Sie uns");
+		dictionary.Add(LANG.Key.OVERTAKE_BLINKER.ToString(), "Korrekter Blinkergebrauch beim Überholvorgang");
+		dictionary.Add(LANG.Key.OVERTAKE_BLINKER_WRONG.ToString(), "Falscher Blinkergebrauch beim Überholvorgang");
+		dictionary.Add(LANG.Key.DO_YOU_LIKE_THIS_GAME.ToString(), "spielst du gerne Fahrschule 3d?");
+		dictionary.Add(LANG.Key.LEAVE_RATING.ToString(), "es wäre wirklich cool, wenn du uns eine Bewertung geben könntest! Jetzt bewerten?");
+		dictionary.Add(LANG.Key.YES.ToString(), "Ja");
+		dictionary.Add(LANG.Key.NO.ToString(), "Nein");
+		dictionary.Add(LANG.Key.CLOSE.ToString(), "Schließen");
+		dictionary.Add(LANG.Key.CANCEL.ToString(), "Abbrechen");
+		dictionary.Add(LANG.Key.DONT_ASK_ME_AGAIN.ToString(), "Nicht mehr fragen");
+		dictionary.Add(LANG.Key.UNLOCK_ALL.ToString(), "Alles entsperren");
+		dictionary.Add(LANG.Key.UNLOCK_ALL_VEHICLES.ToString(), "Alle Fahrzeuge entsperren");
+		dictionary.Add(LANG.Key.UNLOCK_ALL_MAPS.ToString(), "Alle Karten entsperren");
+		dictionary.Add(LANG.Key.RESTORE_PURCHASES.ToString(), "Kauf wiederherstellen");
+		dictionary.Add(LANG.Key.MAP_SELECT.ToString(), "Karte wählen");
+		dictionary.Add(LANG.Key.DONE.ToString(), "Gemacht!");
+		dictionary.Add(LANG.Key.REMOVE_ADS.ToString(), "Anzeigen entfernen");
+		dictionary.Add(LANG.Key.KILLED_SOMEONE.ToString(), "Du hast jemanden getötet!");
+		dictionary.Add(LANG.Key.TRANSMISSION.ToString(), "Getriebe");
+		dictionary.Add(LANG.Key.WATCH_VIDEO_TILL_THE_END.ToString(), "Du musst Video bis zum Ende sehen!");
+		dictionary.Add(LANG.Key.CAREER.ToString(), "KARRIERE");
+		
+		dictionary.Add(LANG.Key.SIGN_IN.ToString(), "anmelden");
+		dictionary.Add(LANG.Key.WAITING_FOR_PLAYER.ToString(), "Warten auf Spieler...");
+		dictionary.Add(LANG.Key.STARTING_THE_GAME.ToString(), "Spiel beginnt...");
+		dictionary.Add(LANG.Key.ERROR_CONNECTION.ToString(), "Oh! Wir haben einen Verbindungsfehler!");
+		dictionary.Add(LANG.Key.PLAYER_JOINED.ToString(), "Spieler beigetreten");
+		dictionary.Add(LANG.Key.PLAYER_LEFT.ToString(), "Gegner hat das Spiel verlassen");
+		dictionary.Add(LANG.Key.YOUR_FRIEND_KILLED_SOMEONE.ToString(), "Gegner hat jemanden getötet");
+		dictionary.Add(LANG.Key.YOU_MUST_UPDATE_GAME.ToString(), "Du musst das Spiel aktualisieren, um es online zu spielen");
+		dictionary.Add(LANG.Key.GET_TO_THE_TARGET_PARKING.ToString(), "Fahren Sie zum markierten Parkplatz");
+		dictionary.Add(LANG.Key.MISSION.ToString(), "Aufgabe");
+		dictionary.Add(LANG.Key.MISSION_COMPLETED.ToString(), "Auftrag erledigt");
+		dictionary.Add(LANG.Key.WAITING_FOR_PLAYER_TO_FINISH.ToString(), "Warte auf den anderen Spieler");
+		dictionary.Add(LANG.Key.WINNER.ToString(), "Gewinner");
+		dictionary.Add(LANG.Key.LOSER.ToString(), "Verlierer");
+		dictionary.Add(LANG.Key.MY_SCORE.ToString(), "meine Punktzahl");
+		dictionary.Add(LANG.Key.OPPONENT_SCORE.ToString(), "Gegner-Punktzahl");
+		dictionary.Add(LANG.Key.PLAYER_FINISHED.ToString(), "Gegner hat das Spiel beendet");
+		dictionary.Add(LANG.Key.THANK_YOU.ToString(), "Vielen Dank");
+		dictionary.Add(LANG.Key.HELP_US_IMPROVE.ToString(), "Hilf uns, das Spiel zu verbessern");
+		dictionary.Add(LANG.Key.TELL_US_WHAT_YOU_THINK.ToString(), "Erzählen Sie uns, was Sie denken");
+		dictionary.Add(LANG.Key.MULTIPLAYER.ToString(), "Multiplayer");
+		dictionary.Add(LANG.Key.CHECKPOINT.ToString(), "Kontrollpunkt");
+		dictionary.Add(LANG.Key.WRONG_DIRECTION.ToString(), "falsche Richtung");
+		
+			dictionary.Add(LANG.Key.HELLO.ToString(), "Hallo");
+			dictionary.Add(LANG.Key.PASSED.ToString(), "bestanden");
+			dictionary.Add(LANG.Key.HAS_JOINED.ToString(), "schließt sich an");
+			dictionary.Add(LANG.Key.READY_TO_CONNECT.ToString(), "bereit zu verbinden");
+			dictionary.Add(LANG.Key.CONNECT.ToString(), "verbinden");
+			dictionary.Add(LANG.Key.LOOKING_FOR_OTHER_PLAYER.ToString(), "auf der Suche nach anderen Spielern");
+			dictionary.Add(LANG.Key.GAME_CANCELED.ToString(), "Spiel abgebrochen");
+			dictionary.Add(LANG.Key.WANTS_TO_PLAY_WITH_YOU.ToString(), "will mit dir spielen");
+			dictionary.Add(LANG.Key.ACCEPT.ToString(), "akzeptieren");
+			dictionary.Add(LANG.Key.CONNECTING.ToString(), "verbinden");
+			dictionary.Add(LANG.Key.SOMEONE.ToString(), "jemand");
+			dictionary.Add(LANG.Key.INVITATIONS.ToString(), "einladungen");
+			dictionary.Add(LANG.Key.SHARE.ToString(), "teilen");
+			dictionary.Add(LANG.Key.PLAYER_SELECTION.ToString(), "Spielerauswahl");
+			dictionary.Add(LANG.Key.YOU_ROCK.ToString(), "Du bist toll!");
+	}
+}

@@ -1,0 +1,116 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class ITA : LANG{
+	public ITA(){
+	}
+	
+	public override void Load(){
+		dictionary = new Dictionary<string,string>();
+		dictionary.Add(LANG.Key.PLAY.ToString(), "Gioca");
+		dictionary.Add(LANG.Key.NEXT.ToString(), "Prossimo");
+		dictionary.Add(LANG.Key.BACK.ToString(), "Indietro");
+		dictionary.Add(LANG.Key.FREE_RIDE.ToString(), "Guida");
+		dictionary.Add(LANG.Key.MORE_GAMES.ToString(), "Altri giochi");
+		dictionary.Add(LANG.Key.GO_ONLINE.ToString(), "Vai online");
+		dictionary.Add(LANG.Key.SETTINGS.ToString(), "Impostazioni");
+		dictionary.Add(LANG.Key.GIFTS.ToString(), "Regali");
+		dictionary.Add(LANG.Key.STEERING.ToString(), "Impostazioni per lo sterzo");
+		dictionary.Add(LANG.Key.LANGUAGE.ToString(), "Lingua");
+		dictionary.Add(LANG.Key.YOUTUBE_WATCH_VIDEO.ToString(), "Guarda un video");
+		dictionary.Add(LANG.Key.YOUTUBE_SUBSCRIBE.ToString(), "Iscriviti al nostro canale");
+		dictionary.Add(LANG.Key.WATCH.ToString(), "Guardo");
+		dictionary.Add(LANG.Key.SUBSCRIBE.ToString(), "Iscriviti");
+		dictionary.Add(LANG.Key.LOADING.ToString(), "Caricamento in corso...");
+		dictionary.Add(LANG.Key.UNLOCK.ToString(), "Sbloccare");
+		dictionary.Add(LANG.Key.LEVEL_LOCKED.ToString(), "Livello bloccato");
+		dictionary.Add(LANG.Key.FINAL_EXAM.ToString(), "Esame finale");
+		dictionary.Add(LANG.Key.PLAY_SOME_MORE_TO_GAIN_XP.ToString(), "Gioca ancora per guadagnare punti!");
+		dictionary.Add(LANG.Key.GET_READY.ToString(), "Preparati");
+		dictionary.Add(LANG.Key.LETS_GO.ToString(), "Andiamo");
+		dictionary.Add(LANG.Key.EARNED_XP.ToString(), "Punti guadagnati");
+		dictionary.Add(LANG.Key.STOP_ON_SIGN.ToString(), "Fermati a un segnale di stop");
+		dictionary.Add(LANG.Key.CRASHED.ToString(), "Il veicolo si è schiantato");
+		dictionary.Add(LANG.Key.NOT_STOPPING_ON_SIGN.ToString(), "Non fermarsi a un segnale di stop");
+		dictionary.Add(LANG.Key.NOT_STOPPING_ON_RED.ToString(), "Non fermarsi con il rosso!");
+		dictionary.Add(LANG.Key.BLINKER_USAGE.ToString(), "Corretto uso del lampeggiatore");
+		dictionary.Add(LANG.Key.WRONG_BLINKER_USAGE.ToString(), "Utilizzo errato del lampeggiatore");
+		dictionary.Add(LANG.Key.NOT_FOLLOWING_INSTRUCTIONS.ToString(), "Non stai seguendo le le istruzioni");
+		dictionary.Add(LANG.Key.GAME_PAUSED.ToString(), "Gioco in pausa");
+		dictionary.Add(LANG.Key.LEVEL_COMPLETED.ToString(), "Livello completato");
+		dictionary.Add(LANG.Key.DRIVING_SCHOOL_PASSED.ToString(), "Scuola guida");
+		dictionary.Add(LANG.Key.CONGRATULATIONS.ToString(), "Complimenti");
+		dictionary.Add(LANG.Key.FINAL_MESSAGE.ToString(), "Hai passato la scuola di guida! Ora sei pronti per una vera macchina :)");
+		dictionary.Add(LANG.Key.LEVEL_FAILED.ToString(), "Livello non superato");
+		dictionary.Add(LANG.Key.SELECT_LEVEL.ToString(), "Seleziona il livello");
+		dictionary.Add(LANG.Key.TOO_MANY_MISTAKES.ToString(), "Troppi errori");
+		dictionary.Add(LANG.Key.UPDATE_AVAILABLE.ToString(), "Una nuova versione è disponibile!");
+		dictionary.Add(LANG.Key.UPDATE_NOW.ToString(), "Aggiorna ora");
+		dictionary.Add(LANG.Key.UPDATE_LATER.ToString(), "Dopo");
+		dictionary.Add(LANG.Key.SPEED_LIMIT.ToString(), "Limite di velocità: sei troppo veloce");
+		dictionary.Add(LANG.Key.SEATBELT.ToString(), "Cintura di sicurezza");
+		dictionary.Add(LANG.Key.FOLLOWING_INSTRUCTIONS.ToString(), "Seguite le istruzioni");
+		dictionary.Add(LANG.Key.EXIT_GAME.ToString(), "Uscita");
+		dictionary.Add(LANG.Key.CONTACT.ToString(), "Contattaci");
+		dictionary.Add(LANG.Key.OVERTAKE_BLINKER.ToString(), "Correggere l'utilizzo del lampeggiatore");
+		dictionary.Add(LANG.Key.OVERTAKE_BLINKER_WRONG.ToString(), "Uso errato del lampeggiatore");
+		dictionary.Add(LANG.Key.DO_YOU_LIKE_THIS_GAME.ToString(), "ti piace giocare a scuola guida 3d?");
+		dictionary.Add(LANG.Key.LEAVE_RATING.ToString(), "sarebbe davvero bello se potessi darci una valutazione! Vota adesso?");
+		dictionary.Add(LANG.Key.YES.ToString(), "Si");
+		dictionary.Add(LANG.Key.NO.ToString(), "No");
+		dictionary.Add(LANG.Key.CLOSE.ToString(), "Chiudi");
+		dictionary.Add(LANG.Key.CANCEL.ToString(), "Annulla");
+		dictionary.Add(LANG.Key.DONT_ASK_ME_AGAIN.ToString(), "Non chiedermelo di nuovo");
+		dictionary.Add(LANG.Key.UNLOCK_ALL.ToString(), "Sblocca tutto");
+		dictionary.Add(LANG.Key.UNLOCK_ALL_VEHICLES.ToString(), "Sblocca tutti i veicoli");
+		dictionary.Add(LANG.Key.UNLOCK_ALL_MAPS.ToString(), "Sblocca tutte le mappe");
+		dictionary.Add(LANG.Key.RESTORE_PURCHASES.ToString(), "Ripristinare gli acquisti");
+		dictionary.Add(LANG.Key.MAP_SELECT.ToString(), "Seleziona una mappa");
+		dictionary.Add(LANG.Key.DONE.ToString(), "Fatto!");
+		dictionary.Add(LANG.Key.REMOVE_ADS.ToString(), "Rimuovere gli annunci");
+		dictionary.Add(LANG.Key.KILLED_SOMEONE.ToString(), "Hai appena ucciso qualcuno!");
+		dictionary.Add(LANG.Key.TRANSMISSION.ToString(), "Trasmissione ad ingranaggi");
+		dictionary.Add(LANG.Key.WATCH_VIDEO_TILL_THE_END.ToString(), "Guarda il video fino alla fine!");
+		dictionary.Add(LANG.Key.CAREER.ToString(), "CARRIERA");
+		
+		dictionary.Add(LANG.Key.SIGN_IN.ToString(), "registrati");
+		dictionary.Add(LANG.Key.WAITING_FOR_PLAYER.ToString(), "aspettando che altri giocatori...");
+		dictionary.Add(LANG.Key.STARTING_THE_GAME.ToString(), "inizia il gioco...");
+		dictionary.Add(LANG.Key.ERROR_CONNECTION.ToString(), "Oh! Abbiamo un errore di connessione!");
+		dictionary.Add(LANG.Key.PLAYER_JOINED.ToString(), "Giocatore si è unito");
+		dictionary.Add(LANG.Key.PLAYER_LEFT.ToString(), "L'avversario ha lasciato il gioco");
+		dictionary.Add(LANG.Key.YOUR_FRIEND_KILLED_SOMEONE.ToString(), "L'avversario ha appena ucciso qualcuno");
+		dictionary.Add(LANG.Key.YOU_MUST_UPDATE_GAME.ToString(), "Devi aggiornare il gioco per giocare online");
+		dictionary.Add(LANG.Key.GET_TO_THE_TARGET_PARKING.ToString(), "Guidare verso il parcheggio contrassegnato");
+		dictionary.Add(LANG.Key.MISSION.ToString(), "Missione");
+		dictionary.Add(LANG.Key.MISSION_COMPLETED.ToString(), "Missione completata");
+		dictionary.Add(LANG.Key.WAITING_FOR_PLAYER_TO_FINISH.ToString(), "Aspetta l'altro giocatore");
+		dictionary.Add(LANG.Key.WINNER.ToString(), "vincitore");
+		dictionary.Add(LANG.Key.LOSER.ToString(), "perdente");
+		dictionary.Add(LANG.Key.MY_SCORE.ToString(), "il mio punteggio");
+		dictionary.Add(LANG.Key.OPPONENT_SCORE.ToString(), "Punteggio dell'avversario");
+		dictionary.Add(LANG.Key.PLAYER_FINISHED.ToString(), "L'avversario ha terminato il gioco");
+		dictionary.Add(LANG.Key.THANK_YOU.ToString(), "Grazie");
+		dictionary.Add(LANG.Key.HELP_US_IMPROVE.ToString(), "Aiutaci a migliorare il gioco");
+		dictionary.Add(LANG.Key.TELL_US_WHAT_YOU_THINK.ToString(), "Diteci cosa ne pensate");
+		dictionary.Add(LANG.Key.MULTIPLAYER.ToString(), "multiplayer");
+		dictionary.Add(LANG.Key.CHECKPOINT.ToString(), "posto di controllo");
+		dictionary.Add(LANG.Key.WRONG_DIRECTION.ToString(), "direzione sbagliata");
+		
+			dictionary.Add(LANG.Key.HELLO.ToString(), "Ciao");
+			dictionary.Add(LANG.Key.PASSED.ToString(), "passato");
+			dictionary.Add(LANG.Key.HAS_JOINED.ToString(), "sta entrando");
+			dictionary.Add(LANG.Key.READY_TO_CONNECT.ToString(), "pronto per la connessione");
+			dictionary.Add(LANG.Key.CONNECT.ToString(), "Collegare");
+			dictionary.Add(LANG.Key.LOOKING_FOR_OTHER_PLAYER.ToString(), "alla ricerca di altri giocatori");
+			dictionary.Add(LANG.Key.GAME_CANCELED.ToString(), "gioco annullato");
+			dictionary.Add(LANG.Key.WANTS_TO_PLAY_WITH_YOU.ToString(), "vuole giocare con te");
+			dictionary.Add(LANG.Key.ACCEPT.ToString(), "accettare");
+			dictionary.Add(LANG.Key.CONNECTING.ToString(), "collegamento");
+			dictionary.Add(LANG.Key.SOMEONE.ToString(), "qualcuno");
+			dictionary.Add(LANG.Key.INVITATIONS.ToString(), "inviti");
+			dictionary.Add(LANG.Key.SHARE.ToString(), "condividere");
+			dictionary.Add(LANG.Key.PLAYER_SELECTION.ToString(), "selezione del giocatore");
+			dictionary.Add(LANG.Key.YOU_ROCK.ToString(), "sei fantastico!");
+	}
+}

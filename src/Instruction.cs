@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Instruction : MonoBehaviour {
+
+	public Intersection.Gate 	gate;
+	public Intersection.Direction direction;
+	
+	private Intersection 		intersection;
+
+}

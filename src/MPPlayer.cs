@@ -1,0 +1,8 @@
+public abstract class MPPlayer
+{
+    public abstract string GetId();
+
+    protected MPPlayer()
+    {
+    }
+}

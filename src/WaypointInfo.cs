@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class WaypointInfo : MonoBehaviour
+{
+	public bool leftTurn;
+	public bool rightTurn;
+}
