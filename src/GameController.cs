@@ -153,17 +153,17 @@ public class GameController : MonoBehaviour {
 		switch(MainMenuController.GAME_MODE) { 
 		case MainMenuController.GameMode.CAREER:
 			SceneManager.LoadSceneAsync(mapName, LoadSceneMode.Additive);
-			SceneManager.LoadSceneAsync(levelPreffix + "L" + LevelSelector.SELECTED_LEVEL_INDEX, LoadSceneMode.Additive);
+			SceneManager.LoadSceneAsync(levelPreffix + "L" + LevelSelector.SELECTED_LEVEL_INDEX, LoadSceneMode.Additive).completed += op => InitGame();
 			break;
 		case MainMenuController.GameMode.MULTIPLAYER:
 			speedLimit.transform.parent.gameObject.SetActive(true);
 			SceneManager.LoadSceneAsync(mapName, LoadSceneMode.Additive);
-			SceneManager.LoadSceneAsync(levelPreffix + "empty", LoadSceneMode.Additive);
+			SceneManager.LoadSceneAsync(levelPreffix + "empty", LoadSceneMode.Additive).completed += op => InitGame();
 			break;
 		case MainMenuController.GameMode.FREE_RIDE:
 			speedLimit.transform.parent.gameObject.SetActive(false);
 			SceneManager.LoadSceneAsync(mapName, LoadSceneMode.Additive);
-			SceneManager.LoadSceneAsync(levelPreffix + "empty", LoadSceneMode.Additive);
+			SceneManager.LoadSceneAsync(levelPreffix + "empty", LoadSceneMode.Additive).completed += op => InitGame();
 			break;
 		}
 

@@ -15,7 +15,7 @@ public class LocalizationTester : MonoBehaviour
 
     public void OnChangeLocale(int index)
     {
-        Localizator.SetLanguage(Localizator.Language.ENG);
+        Localizator.SetLanguage((Localizator.Language)index);
 
         Localizator.Instance().Reload();
 

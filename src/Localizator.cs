@@ -1,4 +1,3 @@
-using DrivingSchoolSimulator.Lib.Util;
 using UnityEngine;
 using UnityEngine.UI;
 

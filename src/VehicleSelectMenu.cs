@@ -65,6 +65,7 @@ public class VehicleSelectMenu : MonoBehaviour {
 
   public void OnSettingsOpen() {
     this.panelSettings.SetActive(true);
+    this.panelSettings.GetComponent<UISteeringOption>().Init();
   }
 
   public void OnSettingsClosed() {

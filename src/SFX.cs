@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class SFX : MonoBehaviour {
+
+	public AudioSource audioSource;
+	public AudioClip pedestrian;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TrafficSlowDown : MonoBehaviour {
+
+	public float speed = 30;
+}
