@@ -402,6 +402,7 @@ namespace UnityEngine
         {
             SceneManagement.SceneManager.ProcessLoads();
             Time.Advance();
+            Input.BeginFrame();
             RunStarts();
             if (Time.timeScale > 0f)
             {
@@ -422,7 +423,6 @@ namespace UnityEngine
                 RunInvokes(b);
             }
             Send("LateUpdate");
-            Input.EndFrame();
             foreach (KeyValuePair<float, Object> d in s_TimedDestroy.ToList())
             {
                 if (Time.time >= d.Key)

@@ -78,7 +78,7 @@ namespace UnityEngine
             return 0f;
         }
 
-        internal static void EndFrame()
+        internal static void BeginFrame()
         {
             s_Down.Clear();
             s_Down.UnionWith(s_Pending);
