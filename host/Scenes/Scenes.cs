@@ -1,5 +1,4 @@
 // The host's build settings: every scene the game loads, by name, in build-index order.
-using UnityEngine;
 using UnityEngine.SceneManagement;
 
 public static partial class Scenes
@@ -7,7 +6,12 @@ public static partial class Scenes
     public static void RegisterAll()
     {
         SceneManager.Register("main", MainMenuScene);
+        SceneManager.Register("vehicle_select", VehicleSelectScene);
+        SceneManager.Register("map_select", MapSelectScene);
+        SceneManager.Register("level_select", LevelSelectScene);
         SceneManager.Register("game", () => Game());
+        SceneManager.Register("mp_lobby", LobbyScene);
+        SceneManager.Register("mp_game", MpGameScene);
         for (int map = 0; map < MapSelector.LEVELS_COUNT.Length; map++)
         {
             int m = map;
@@ -22,31 +26,37 @@ public static partial class Scenes
             SceneManager.Register(prefix + "empty", () => Empty(m));
         }
         MapSelector.SELECTED_MAP = 0;
+        SceneManager.Register("roads", RoadsScene);
     }
 
-    // A map: what its scripts look up.
     static void Map(int map)
     {
-        SemaphoreMaterialsHolder materials = Ui.Add<SemaphoreMaterialsHolder>("SemaphoreMaterials");
-        materials.green = new Material("green");
-        materials.yellow = new Material("yellow");
-        materials.red = new Material("red");
-        materials.black = new Material("black");
+        if (map == 2)
+        {
+            HighwayMap();
+        }
+        else
+        {
+            CityMap(map);
+        }
     }
 
-    // A career level: the start, and the finish straight ahead.
     static void Level(int map, int level)
     {
-        Ui.Obj("Start");
-        FinishCollider finish = Ui.Add<FinishCollider>("Finish");
-        finish.transform.position = new Vector3(0, 0, 60);
-        finish.GetComponent<BoxCollider>().isTrigger = true;
-        finish.GetComponent<BoxCollider>().size = new Vector3(6, 4, 8);
+        if (map == 2)
+        {
+            HighwayLevel(level);
+        }
+        else
+        {
+            CityLevel(map, level);
+        }
     }
 
-    // The level of free drive and online play: the start alone.
+    // The level of free drive and online play: each part's objects leave the other mode by themselves.
     static void Empty(int map)
     {
-        Ui.Obj("Start");
+        FreeDriveLevel(map);
+        OnlinePlayLevel(map);
     }
 }
