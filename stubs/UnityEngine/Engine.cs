@@ -674,7 +674,7 @@ namespace UnityEngine
                 }
                 return copy;
             }
-            if (v != null && v.GetType().IsValueType && !v.GetType().IsPrimitive && !v.GetType().IsEnum && v.GetType().IsSerializable)
+            if (v != null && v.GetType().IsValueType && !v.GetType().IsPrimitive && !v.GetType().IsEnum && v.GetType().IsDefined(typeof(SerializableAttribute), false))
             {
                 object boxed = v;
                 foreach (FieldInfo f in v.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
