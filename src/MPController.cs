@@ -190,7 +190,7 @@ public class MPController : RoomListener
         if (OnlinePlayService.RoomId != null) return;
 
         invitation = received;
-        if (IsAlive(lobbyListener))
+        if (lobbyListener is MPLobbyController && IsAlive(lobbyListener))
         {
             lobbyListener.OnInvitationReceived(received.Inviter.DisplayName, received.Variant);
         }

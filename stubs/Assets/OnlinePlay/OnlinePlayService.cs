@@ -22,13 +22,11 @@ namespace OnlinePlay
 
     public class Invitation
     {
-        public readonly string Id;
         public readonly Participant Inviter;
         public readonly int Variant;
 
-        public Invitation(string id, Participant inviter, int variant)
+        public Invitation(Participant inviter, int variant)
         {
-            Id = id;
             Inviter = inviter;
             Variant = variant;
         }
@@ -194,7 +192,7 @@ namespace OnlinePlay
             public static void Invite(string name, int map)
             {
                 s_OpponentName = name;
-                Invitation invitation = new Invitation("inv-" + (++s_Count), new Participant(OpponentId, name), map);
+                Invitation invitation = new Invitation(new Participant(OpponentId, name), map);
                 s_Inbox.Add(invitation);
                 Engine.Print("online play: " + name + " invites you (map " + map + ")");
                 if (s_Authenticated && InvitationReceived != null)
