@@ -76,7 +76,7 @@ public static partial class Scenes
         YoutubeRewardController youtube = Ui.Add<YoutubeRewardController>("YoutubeReward", canvas);
         youtube.youtube = Ui.Button(youtube.transform, "Youtube");
 
-        Review(canvas);
+        menu.reviewPanel = Review(canvas);
         menu.shopPanel = Shop(canvas);
         menu.updatePanel = Update(canvas);
         Interstitial(canvas);
@@ -92,7 +92,7 @@ public static partial class Scenes
         Ui.Overlays(canvas);
     }
 
-    static void Review(Transform canvas)
+    static GameObject Review(Transform canvas)
     {
         ReviewController review = Ui.Add<ReviewController>("Review", canvas);
         review.uiReview = Ui.Obj("ReviewPanel", canvas, false);
@@ -110,6 +110,7 @@ public static partial class Scenes
         Ui.Localized(review.positiveDialog.transform, "Text", LANG.Key.LEAVE_RATING);
         review.positiveOk = Ui.Button(review.positiveDialog.transform, "Rate");
         review.positiveClose = Ui.Button(review.positiveDialog.transform, "Close");
+        return review.uiReview;
     }
 
     // The shop: the store's products, each on its shop item.

@@ -202,6 +202,10 @@ namespace UnityEngine.UI
                     return;
                 }
                 m_IsOn = value;
+                if (value && m_Group != null)
+                {
+                    TurnOthersOff();
+                }
                 onValueChanged.Invoke(value);
             }
         }
