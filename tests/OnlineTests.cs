@@ -106,8 +106,7 @@ public class OnlineTests
 
         game.Run("opponent invite Bob 1");
         Assert.True(MainMenuController.INVITATION_ACCEPTED);
-        SceneManager.LoadSceneAsync("mp_lobby"); // vehicle select's next, with the invitation accepted
-        string lobby = game.Run("wait 0.2", "show");
+        string lobby = game.Run("click Next", "click SettingsPanel/Close", "wait 0.2", "show");
         Assert.Contains("online play: accepted the invitation of Bob", lobby);
         Assert.Contains("scenes: mp_game, country, country_empty", lobby);
         Assert.IsType<MPGameController>(MPController.Instance.updateListener);

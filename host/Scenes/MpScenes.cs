@@ -39,15 +39,6 @@ public static partial class Scenes
         lobby.btnDeclineInvitation = Ui.Button(lobby.panelInvitation.transform, "Decline");
     }
 
-    // Vehicle select's sign-in panel: shown in online play until the player signs in.
-    public static void SignInPanel(Transform canvas)
-    {
-        MPSignInController signIn = Ui.Add<MPSignInController>("MPSignIn", canvas);
-        signIn.panelSignIn = Ui.Obj("SignInPanel", canvas, false);
-        signIn.btnSignIn = Ui.Button(signIn.panelSignIn.transform, "SignIn");
-        signIn.btnClose = Ui.Button(signIn.panelSignIn.transform, "Close");
-    }
-
     static void MpGameScene()
     {
         GameController game = Game();
