@@ -66,6 +66,7 @@ public static partial class Scenes
         Ui.Button(game.panelPausedButtons.transform, "Restart", game.OnRestartClicked);
         Ui.Button(game.panelPausedButtons.transform, "Quit", game.OnQuitClicked);
         Ui.Button(game.panelPausedButtons.transform, "RemoveAds", game.OnRemoveAdsClicked);
+        Ui.Button(game.panelPausedButtons.transform, "MoreGames").gameObject.AddComponent<MoreGames>();
 
         game.panelLevelCompleted = Ui.Obj("LevelCompletedPanel", canvas, false);
         game.panelLevelCompleted.AddComponent<CanvasGroup>();

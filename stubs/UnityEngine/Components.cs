@@ -279,6 +279,13 @@ namespace UnityEngine
             get { return m_Task.IsCompleted; }
         }
 
+        // A coroutine that yields the call goes on in the next frame with the answer (or the error).
+        internal bool Wait()
+        {
+            m_Task.Wait();
+            return true;
+        }
+
         public WWW(string url) : this(url, null)
         {
         }

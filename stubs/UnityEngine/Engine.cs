@@ -762,7 +762,7 @@ namespace UnityEngine
             }
             if (m_Wait is WWW)
             {
-                return ((WWW)m_Wait).isDone;
+                return ((WWW)m_Wait).Wait();
             }
             if (m_Wait is Coroutine)
             {
