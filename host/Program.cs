@@ -7,7 +7,7 @@ public static class HostProgram
     public static int Main(string[] args)
     {
         TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
-        Host host = Host.Start();
+        Host host = Host.Start(Environment.GetEnvironmentVariable("START_SCENE") ?? "main");
         string line;
         while (!UnityEngine.Engine.QuitRequested && (line = input.ReadLine()) != null)
         {
