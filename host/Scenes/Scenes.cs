@@ -12,6 +12,7 @@ public static partial class Scenes
         SceneManager.Register("game", () => Game());
         SceneManager.Register("mp_lobby", LobbyScene);
         SceneManager.Register("mp_game", MpGameScene);
+        int selected = MapSelector.SELECTED_MAP;
         for (int map = 0; map < MapSelector.LEVELS_COUNT.Length; map++)
         {
             int m = map;
@@ -25,7 +26,7 @@ public static partial class Scenes
             }
             SceneManager.Register(prefix + "empty", () => Empty(m));
         }
-        MapSelector.SELECTED_MAP = 0;
+        MapSelector.SELECTED_MAP = selected;
         SceneManager.Register("roads", RoadsScene);
     }
 
