@@ -51,8 +51,8 @@ public class ShopTests : IStoreListener
         Assert.DoesNotContain("only available on Android", game.Output.ToString());
     }
 
-    public void OnInitialized(IStoreController controller, IExtensionProvider extensions) => store = controller;
-    public void OnInitializeFailed(InitializationFailureReason error) { }
-    public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e) => PurchaseProcessingResult.Complete;
-    public void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason) { }
+    void IStoreListener.OnInitialized(IStoreController controller, IExtensionProvider extensions) => store = controller;
+    void IStoreListener.OnInitializeFailed(InitializationFailureReason error) { }
+    PurchaseProcessingResult IStoreListener.ProcessPurchase(PurchaseEventArgs e) => PurchaseProcessingResult.Complete;
+    void IStoreListener.OnPurchaseFailed(Product product, PurchaseFailureReason failureReason) { }
 }
