@@ -12,17 +12,9 @@ namespace UnityEngine
 {
     public partial class Material : Object
     {
-        public Color color = Color.white;
-
         public Material(string name)
         {
             this.name = name;
-        }
-
-        public Material(Material source)
-        {
-            name = source.name;
-            color = source.color;
         }
     }
 
@@ -30,12 +22,6 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public Material material;
-
-        public Material sharedMaterial
-        {
-            get { return material; }
-            set { material = value; }
-        }
     }
 
     public partial class MeshRenderer : Renderer
@@ -45,19 +31,11 @@ namespace UnityEngine
     public partial class SpriteRenderer : Renderer
     {
         public Color color = Color.white;
-        public Sprite sprite;
     }
 
     public partial class Camera : Behaviour
     {
         public bool orthographic = true;
-        public float fieldOfView = 60f;
-        public float orthographicSize = 5f;
-
-        public static Camera main
-        {
-            get { return Object.FindObjectOfType<Camera>(); }
-        }
     }
 
     public static class RenderSettings
@@ -110,16 +88,12 @@ namespace UnityEngine
     public static class AudioListener
     {
         public static bool pause;
-        public static float volume = 1f;
     }
 
     public partial class AudioSource : Behaviour
     {
         public AudioClip clip;
         public bool loop;
-        public bool mute;
-        public float volume = 1f;
-        public bool playOnAwake;
         public AudioClip lastPlayed;
 
         public bool isPlaying { get; private set; }
@@ -172,35 +146,11 @@ namespace UnityEngine
         {
             m_Parameters[id] = value;
         }
-
-        public void SetFloat(string name, float value)
-        {
-            SetFloat(StringToHash(name), value);
-        }
-
-        public void SetBool(string name, bool value)
-        {
-            SetBool(StringToHash(name), value);
-        }
-
-        public float GetFloat(int id)
-        {
-            object v;
-            return m_Parameters.TryGetValue(id, out v) ? (float)v : 0f;
-        }
-
-        public bool GetBool(int id)
-        {
-            object v;
-            return m_Parameters.TryGetValue(id, out v) && (bool)v;
-        }
     }
 
     public partial class CanvasGroup : Component
     {
         public float alpha = 1f;
-        public bool interactable = true;
-        public bool blocksRaycasts = true;
     }
 
     public static class JsonUtility
@@ -209,9 +159,7 @@ namespace UnityEngine
         {
             protected override List<MemberInfo> GetSerializableMembers(Type objectType)
             {
-                return objectType.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                    .Where(f => f.IsPublic || f.IsDefined(typeof(SerializeField), false))
-                    .Cast<MemberInfo>().ToList();
+                return objectType.GetFields(BindingFlags.Instance | BindingFlags.Public).Cast<MemberInfo>().ToList();
             }
 
             protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
@@ -252,15 +200,10 @@ namespace UnityEngine
         {
             m_Fields.Add(new KeyValuePair<string, string>(fieldName, value));
         }
-
-        public void AddField(string fieldName, int i)
-        {
-            AddField(fieldName, "" + i);
-        }
     }
 
     // A real HTTP call; HttpClient honours HTTP_PROXY.
-    public class WWW : IDisposable
+    public class WWW
     {
         static readonly HttpClient s_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         readonly Task m_Task;
@@ -272,11 +215,6 @@ namespace UnityEngine
         public string text
         {
             get { return bytes == null ? "" : System.Text.Encoding.UTF8.GetString(bytes); }
-        }
-
-        public bool isDone
-        {
-            get { return m_Task.IsCompleted; }
         }
 
         // A coroutine that yields the call goes on in the next frame with the answer (or the error).
@@ -314,10 +252,6 @@ namespace UnityEngine
                 error = e.InnerException != null ? e.InnerException.Message : e.Message;
             }
         }
-
-        public void Dispose()
-        {
-        }
     }
 }
 
@@ -325,15 +259,12 @@ namespace UnityEngine.Video
 {
     public enum VideoSource
     {
-        VideoClip,
         Url
     }
 
     public enum VideoAudioOutputMode
     {
-        None,
-        AudioSource,
-        Direct
+        None
     }
 
     public partial class VideoPlayer : Behaviour
@@ -351,11 +282,6 @@ namespace UnityEngine.Video
         {
             isPlaying = true;
             Engine.Print("video " + url);
-        }
-
-        public void Stop()
-        {
-            isPlaying = false;
         }
     }
 }

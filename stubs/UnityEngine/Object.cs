@@ -21,11 +21,6 @@ namespace UnityEngine
             set { m_Name = value; }
         }
 
-        public int GetInstanceID()
-        {
-            return m_Id;
-        }
-
         static bool IsNull(Object o)
         {
             return ReferenceEquals(o, null) || o.m_Destroyed;
@@ -71,16 +66,6 @@ namespace UnityEngine
             Engine.ScheduleDestroy(obj, 0f);
         }
 
-        public static void Destroy(Object obj, float t)
-        {
-            Engine.ScheduleDestroy(obj, t);
-        }
-
-        public static void DestroyImmediate(Object obj)
-        {
-            Engine.DestroyNow(obj);
-        }
-
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
@@ -93,11 +78,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object
         {
             return (T)Engine.Clone(original, null);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return (T)Engine.Clone(original, parent);
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
@@ -119,11 +99,6 @@ namespace UnityEngine
             return Engine.FindAll(typeof(T)).OfType<T>().ToArray();
         }
 
-        public static Object FindObjectOfType(Type type)
-        {
-            return Engine.FindAll(type).FirstOrDefault();
-        }
-
         internal Object ShallowCopy()
         {
             return (Object)MemberwiseClone();
@@ -141,10 +116,6 @@ namespace UnityEngine
 
         public string tag = "Untagged";
         public int layer;
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name, params Type[] components)
         {
@@ -195,11 +166,6 @@ namespace UnityEngine
             get { return m_Transform.root.gameObject.m_IsPrefab; }
         }
 
-        public string sceneName
-        {
-            get { return m_Transform.root.gameObject.m_Scene; }
-        }
-
         public void SetActive(bool value)
         {
             if (m_ActiveSelf == value)
@@ -219,11 +185,6 @@ namespace UnityEngine
                     Engine.Deactivated(g);
                 }
             }
-        }
-
-        public bool CompareTag(string t)
-        {
-            return tag == t;
         }
 
         public T GetComponent<T>()
@@ -275,12 +236,9 @@ namespace UnityEngine
         {
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (Type r in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
+                if (GetComponent(req.m_Type0) == null)
                 {
-                    if (r != null && GetComponent(r) == null)
-                    {
-                        AddComponent(r);
-                    }
+                    AddComponent(req.m_Type0);
                 }
             }
             Component c = (Component)Activator.CreateInstance(type, true);
@@ -303,11 +261,6 @@ namespace UnityEngine
             }
         }
 
-        public void SendMessage(string methodName, SendMessageOptions options)
-        {
-            SendMessage(methodName, null, options);
-        }
-
         public static GameObject Find(string name)
         {
             foreach (GameObject go in Engine.LiveObjects())
@@ -318,21 +271,6 @@ namespace UnityEngine
                 }
             }
             return null;
-        }
-
-        public static GameObject FindWithTag(string tag)
-        {
-            return Engine.LiveObjects().FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
-        }
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            return FindWithTag(tag);
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            return Engine.LiveObjects().Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
         }
     }
 
@@ -362,24 +300,9 @@ namespace UnityEngine
             set { m_GameObject.tag = value; }
         }
 
-        public bool CompareTag(string t)
-        {
-            return m_GameObject.tag == t;
-        }
-
         public T GetComponent<T>()
         {
             return m_GameObject.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return m_GameObject.GetComponent(type);
-        }
-
-        public T[] GetComponents<T>()
-        {
-            return m_GameObject.GetComponents<T>();
         }
 
         public T GetComponentInChildren<T>(bool includeInactive = false)
@@ -443,27 +366,6 @@ namespace UnityEngine
             return c;
         }
 
-        public Coroutine StartCoroutine(string methodName)
-        {
-            return StartCoroutine((IEnumerator)Engine.Invoke(this, methodName, new object[0]));
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null)
-            {
-                routine.Stop();
-            }
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in m_Coroutines.Where(c => c.m_Root == routine).ToList())
-            {
-                c.Stop();
-            }
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine c in m_Coroutines.ToList())
@@ -472,44 +374,18 @@ namespace UnityEngine
             }
         }
 
-        public void Invoke(string methodName, float time)
-        {
-            m_Invokes.Add(new Engine.Invocation(methodName, Time.time + time, -1f));
-        }
-
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             m_Invokes.Add(new Engine.Invocation(methodName, Time.time + time, repeatRate));
-        }
-
-        public void CancelInvoke()
-        {
-            m_Invokes.Clear();
         }
 
         public void CancelInvoke(string methodName)
         {
             m_Invokes.RemoveAll(i => i.method == methodName);
         }
-
-        public bool IsInvoking(string methodName)
-        {
-            return m_Invokes.Any(i => i.method == methodName);
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
     }
 
-    public enum Space
-    {
-        World,
-        Self
-    }
-
-    public partial class Transform : Component, IEnumerable
+    public partial class Transform : Component
     {
         internal Transform m_Parent;
         internal readonly List<Transform> m_Children = new List<Transform>();
@@ -550,34 +426,16 @@ namespace UnityEngine
         public Vector3 eulerAngles
         {
             get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
-
-        public Vector3 localEulerAngles
-        {
-            get { return m_LocalRotation.eulerAngles; }
-            set { m_LocalRotation = Quaternion.Euler(value); }
-        }
-
-        public Vector3 lossyScale
-        {
-            get { return m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale); }
         }
 
         public Vector3 forward
         {
             get { return rotation * Vector3.forward; }
-            set { rotation = Quaternion.LookRotation(value); }
         }
 
         public Vector3 right
         {
             get { return rotation * Vector3.right; }
-        }
-
-        public Vector3 up
-        {
-            get { return rotation * Vector3.up; }
         }
 
         public Transform parent
@@ -623,11 +481,6 @@ namespace UnityEngine
             return m_Children[index];
         }
 
-        public int GetSiblingIndex()
-        {
-            return m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this);
-        }
-
         public Transform Find(string path)
         {
             Transform t = this;
@@ -640,11 +493,6 @@ namespace UnityEngine
                 }
             }
             return t;
-        }
-
-        public Transform FindChild(string path)
-        {
-            return Find(path);
         }
 
         internal bool MatchesPath(string path)
@@ -695,37 +543,9 @@ namespace UnityEngine
             return b == 0f ? 0f : a / b;
         }
 
-        public Vector3 TransformDirection(Vector3 d)
+        public void Rotate(Vector3 eulers)
         {
-            return rotation * d;
-        }
-
-        public Vector3 InverseTransformDirection(Vector3 d)
-        {
-            return Quaternion.Inverse(rotation) * d;
-        }
-
-        public void Translate(Vector3 translation, Space relativeTo = Space.Self)
-        {
-            position += relativeTo == Space.Self ? rotation * translation : translation;
-        }
-
-        public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
-        {
-            Quaternion q = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self)
-            {
-                m_LocalRotation = m_LocalRotation * q;
-            }
-            else
-            {
-                rotation = q * rotation;
-            }
-        }
-
-        public void Rotate(float x, float y, float z)
-        {
-            Rotate(new Vector3(x, y, z));
+            m_LocalRotation = m_LocalRotation * Quaternion.Euler(eulers);
         }
 
         public void LookAt(Vector3 worldPosition)
@@ -735,16 +555,6 @@ namespace UnityEngine
             {
                 rotation = Quaternion.LookRotation(dir);
             }
-        }
-
-        public void LookAt(Transform target)
-        {
-            LookAt(target.position);
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return m_Children.ToList().GetEnumerator();
         }
     }
 }

@@ -6,14 +6,7 @@ namespace UnityEngine
 {
     public partial class Collider : Component
     {
-        internal bool m_Enabled = true;
         public bool isTrigger;
-
-        public bool enabled
-        {
-            get { return m_Enabled; }
-            set { m_Enabled = value; }
-        }
 
         public Rigidbody attachedRigidbody
         {
@@ -58,61 +51,20 @@ namespace UnityEngine
         }
     }
 
-    public partial class SphereCollider : Collider
-    {
-        public Vector3 center;
-        public float radius = 0.5f;
-
-        internal override Bounds LocalBox()
-        {
-            return new Bounds(center, Vector3.one * radius * 2f);
-        }
-    }
-
     public partial class Rigidbody : Component
     {
         public Vector3 velocity;
-        public Vector3 angularVelocity;
         public bool isKinematic;
-        public bool useGravity = true;
-        public float mass = 1f;
-        public float drag;
 
         public void MovePosition(Vector3 position)
         {
             transform.position = position;
-        }
-
-        public void MoveRotation(Quaternion rotation)
-        {
-            transform.rotation = rotation;
-        }
-
-        public void AddForce(Vector3 force)
-        {
-            velocity += force / mass * Time.deltaTime;
         }
     }
 
     public class Collision
     {
         public Collider collider { get; internal set; }
-        public Vector3 relativeVelocity { get; internal set; }
-
-        public GameObject gameObject
-        {
-            get { return collider.gameObject; }
-        }
-
-        public Transform transform
-        {
-            get { return collider.transform; }
-        }
-
-        public Rigidbody rigidbody
-        {
-            get { return collider.attachedRigidbody; }
-        }
     }
 
     public struct RaycastHit
@@ -120,11 +72,6 @@ namespace UnityEngine
         public Collider collider;
         public Vector3 point;
         public float distance;
-
-        public Transform transform
-        {
-            get { return collider.transform; }
-        }
     }
 
     public static class Physics
@@ -141,7 +88,7 @@ namespace UnityEngine
 
         static List<Collider> Colliders()
         {
-            return Engine.FindAll(typeof(Collider)).Cast<Collider>().Where(c => c.m_Enabled).ToList();
+            return Engine.FindAll(typeof(Collider)).Cast<Collider>().ToList();
         }
 
         // One physics step: sends the trigger and collision messages of the pairs that began or ended touching.
@@ -228,11 +175,6 @@ namespace UnityEngine
         {
             RaycastHit hit;
             return Raycast(origin, direction, out hit, maxDistance, layerMask);
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance)
-        {
-            return Raycast(origin, direction, maxDistance, DefaultRaycastLayers);
         }
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)

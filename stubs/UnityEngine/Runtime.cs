@@ -13,9 +13,6 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float time { get; private set; }
         public static float unscaledTime { get; private set; }
-        public static float realtimeSinceStartup { get { return unscaledTime; } }
-        public static float fixedDeltaTime = Engine.FrameTime;
-        public static float unscaledDeltaTime { get { return Engine.FrameTime; } }
         public static int frameCount { get; private set; }
 
         internal static void Advance()
@@ -36,9 +33,9 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None, Backspace, Tab, Return, Escape, Space, Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+        Escape, Space, Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
         A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        UpArrow, DownArrow, RightArrow, LeftArrow, LeftShift, RightShift, LeftControl, RightControl
+        UpArrow, DownArrow, RightArrow, LeftArrow
     }
 
     public static class Input
@@ -56,16 +53,6 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key)
         {
             return s_Down.Contains(key);
-        }
-
-        public static bool GetKey(KeyCode key)
-        {
-            return s_Down.Contains(key);
-        }
-
-        public static bool GetKeyUp(KeyCode key)
-        {
-            return false;
         }
 
         public static float GetAxis(string axisName)
@@ -93,11 +80,6 @@ namespace UnityEngine
         }
     }
 
-    public enum LogType
-    {
-        Error, Assert, Warning, Log, Exception
-    }
-
     public static class Debug
     {
         public static void Log(object message)
@@ -115,11 +97,6 @@ namespace UnityEngine
             Engine.Print("" + message);
         }
 
-        public static void LogFormat(string format, params object[] args)
-        {
-            Engine.Print(string.Format(format, args));
-        }
-
         public static void LogException(Exception exception)
         {
             Engine.ExceptionCount++;
@@ -130,7 +107,7 @@ namespace UnityEngine
 
     public enum RuntimePlatform
     {
-        OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor, WebGLPlayer
+        OSXPlayer, IPhonePlayer, LinuxPlayer
     }
 
     public static class Application
@@ -138,16 +115,6 @@ namespace UnityEngine
         public static RuntimePlatform platform
         {
             get { return RuntimePlatform.LinuxPlayer; }
-        }
-
-        public static bool isEditor
-        {
-            get { return false; }
-        }
-
-        public static string version
-        {
-            get { return "1.0"; }
         }
 
         // GAME_DATA_PATH points the preferences and downloads at another folder.
@@ -233,27 +200,6 @@ namespace UnityEngine
             Values[key] = (double)value;
         }
 
-        public static string GetString(string key, string defaultValue = "")
-        {
-            object v;
-            return Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
-        }
-
-        public static void SetString(string key, string value)
-        {
-            Values[key] = value;
-        }
-
-        public static bool HasKey(string key)
-        {
-            return Values.ContainsKey(key);
-        }
-
-        public static void DeleteKey(string key)
-        {
-            Values.Remove(key);
-        }
-
         public static void DeleteAll()
         {
             Values.Clear();
@@ -274,24 +220,11 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        internal readonly Type m_Type0, m_Type1, m_Type2;
+        internal readonly Type m_Type0;
 
         public RequireComponent(Type requiredComponent)
         {
             m_Type0 = requiredComponent;
-        }
-
-        public RequireComponent(Type requiredComponent, Type requiredComponent2)
-        {
-            m_Type0 = requiredComponent;
-            m_Type1 = requiredComponent2;
-        }
-
-        public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3)
-        {
-            m_Type0 = requiredComponent;
-            m_Type1 = requiredComponent2;
-            m_Type2 = requiredComponent3;
         }
     }
 
@@ -308,37 +241,8 @@ namespace UnityEngine
     {
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
-    public class SerializeField : Attribute
-    {
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public class TooltipAttribute : Attribute
-    {
-        public TooltipAttribute(string tooltip)
-        {
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public class RangeAttribute : Attribute
-    {
-        public RangeAttribute(float min, float max)
-        {
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public class SpaceAttribute : Attribute
-    {
-        public SpaceAttribute(float height = 8f)
-        {
-        }
-    }
-
     // Thrown off Android, as the engine does there.
-    public class AndroidJavaClass : IDisposable
+    public class AndroidJavaClass
     {
         public AndroidJavaClass(string className)
         {
@@ -346,15 +250,6 @@ namespace UnityEngine
         }
 
         public void CallStatic(string methodName, params object[] args)
-        {
-        }
-
-        public T CallStatic<T>(string methodName, params object[] args)
-        {
-            return default(T);
-        }
-
-        public void Dispose()
         {
         }
     }
@@ -372,17 +267,6 @@ namespace UnityEngine.SceneManagement
     {
         public string name { get; internal set; }
         public int buildIndex { get; internal set; }
-
-        public bool isLoaded
-        {
-            get { return SceneManager.s_Loaded.Contains(name); }
-        }
-
-        public GameObject[] GetRootGameObjects()
-        {
-            string n = name;
-            return Engine.FindAll(typeof(Transform)).Cast<Transform>().Where(t => t.parent == null && t.gameObject.sceneName == n).Select(t => t.gameObject).ToArray();
-        }
     }
 
     public static class SceneManager
@@ -392,8 +276,6 @@ namespace UnityEngine.SceneManagement
         internal static readonly List<string> s_Loaded = new List<string>();
         static Scene s_Active;
         internal static string CurrentBuildScene;
-
-        public static event Action<Scene, LoadSceneMode> sceneLoaded;
 
         // The host's build settings: a scene's name and the code that builds its objects.
         public static void Register(string name, Action build)
@@ -415,11 +297,6 @@ namespace UnityEngine.SceneManagement
             CurrentBuildScene = null;
         }
 
-        public static int sceneCountInBuildSettings
-        {
-            get { return s_Registry.Count; }
-        }
-
         public static Scene GetActiveScene()
         {
             return s_Active;
@@ -433,11 +310,6 @@ namespace UnityEngine.SceneManagement
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode = LoadSceneMode.Single)
         {
             return Queue(sceneBuildIndex, "#" + sceneBuildIndex, mode);
-        }
-
-        public static void LoadScene(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)
-        {
-            LoadSceneAsync(sceneName, mode);
         }
 
         static AsyncOperation Queue(int index, string label, LoadSceneMode mode)
@@ -479,10 +351,6 @@ namespace UnityEngine.SceneManagement
                 {
                     Engine.EndDefer();
                     CurrentBuildScene = previous;
-                }
-                if (sceneLoaded != null)
-                {
-                    sceneLoaded(scene, load.Value.Key);
                 }
                 load.Value.Value.Complete();
             }

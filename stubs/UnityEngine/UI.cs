@@ -20,16 +20,6 @@ namespace UnityEngine.Events
             m_Listeners.Add(call);
         }
 
-        public void RemoveListener(UnityAction call)
-        {
-            m_Listeners.Remove(call);
-        }
-
-        public void RemoveAllListeners()
-        {
-            m_Listeners.Clear();
-        }
-
         public void Invoke()
         {
             foreach (UnityAction a in m_Listeners.ToList())
@@ -46,16 +36,6 @@ namespace UnityEngine.Events
         public void AddListener(UnityAction<T0> call)
         {
             m_Listeners.Add(call);
-        }
-
-        public void RemoveListener(UnityAction<T0> call)
-        {
-            m_Listeners.Remove(call);
-        }
-
-        public void RemoveAllListeners()
-        {
-            m_Listeners.Clear();
         }
 
         public void Invoke(T0 arg0)
@@ -94,11 +74,6 @@ namespace UnityEngine.EventSystems
         void OnPointerUp(PointerEventData eventData);
     }
 
-    public interface IPointerClickHandler : IEventSystemHandler
-    {
-        void OnPointerClick(PointerEventData eventData);
-    }
-
     public interface IDragHandler : IEventSystemHandler
     {
         void OnDrag(PointerEventData eventData);
@@ -106,10 +81,6 @@ namespace UnityEngine.EventSystems
 
     public partial class EventSystem : Behaviour
     {
-        public static EventSystem current
-        {
-            get { return Object.FindObjectOfType<EventSystem>(); }
-        }
     }
 
     public class BaseEventData
@@ -124,7 +95,6 @@ namespace UnityEngine.EventSystems
         public int pointerId;
         public Vector2 position;
         public Vector2 delta;
-        public Vector2 pressPosition;
 
         public PointerEventData(EventSystem eventSystem) : base(eventSystem)
         {
@@ -146,27 +116,16 @@ namespace UnityEngine.UI
     public partial class Text : MaskableGraphic
     {
         public string text = "";
-        public int fontSize = 14;
     }
 
     public partial class Image : MaskableGraphic
     {
-        public enum Type
-        {
-            Simple,
-            Sliced,
-            Tiled,
-            Filled
-        }
-
         public Sprite sprite;
         public float fillAmount = 1f;
-        public Type type;
     }
 
     public partial class RawImage : MaskableGraphic
     {
-        public Texture texture;
     }
 
     public partial class Selectable : Behaviour
@@ -219,47 +178,5 @@ namespace UnityEngine.UI
     public partial class Scrollbar : Selectable
     {
         public float size = 0.2f;
-        public float value;
-    }
-
-    public partial class Dropdown : Selectable
-    {
-        public class DropdownEvent : UnityEvent<int>
-        {
-        }
-
-        public DropdownEvent onValueChanged = new DropdownEvent();
-        int m_Value;
-
-        public int value
-        {
-            get { return m_Value; }
-            set
-            {
-                if (m_Value == value)
-                {
-                    return;
-                }
-                m_Value = value;
-                onValueChanged.Invoke(value);
-            }
-        }
-    }
-
-    public partial class InputField : Selectable
-    {
-        public Text textComponent;
-
-        public string text
-        {
-            get { return textComponent == null ? "" : textComponent.text; }
-            set
-            {
-                if (textComponent != null)
-                {
-                    textComponent.text = value;
-                }
-            }
-        }
     }
 }

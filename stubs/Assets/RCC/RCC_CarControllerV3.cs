@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class RCC_CarControllerV3 : MonoBehaviour
 {
-    public enum IndicatorsOn { Off, Right, Left, All }
+    public enum IndicatorsOn { Off, Right, Left }
 
     public const string STEERING_JOYSTICK = "RightJoystick";
 

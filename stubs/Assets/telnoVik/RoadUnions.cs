@@ -6,40 +6,32 @@ namespace telnoVik
 {
     public interface IRoadUnion
     {
-        int ConnectionSetIndex { get; }
         void CreateLayout(RoadBuilder roadBuilderObject);
         void CreateStreetLayout(RoadBuilder roadBuilderObject);
         void CreateMesh(IRoadBuildData roadBuilderObject);
-        void AddStreetList(string streetFullName);
     }
 
     public class RoadUnionCorner : IRoadUnion
     {
         public RoadUnionCorner(RoadNetworkNode node) { }
-        public int ConnectionSetIndex { get { return -1; } }
         public void CreateLayout(RoadBuilder roadBuilderObject) { }
         public void CreateStreetLayout(RoadBuilder roadBuilderObject) { }
         public void CreateMesh(IRoadBuildData roadBuilderObject) { }
-        public void AddStreetList(string streetFullName) { }
     }
 
     public class RoadUnionEnd : IRoadUnion
     {
         public RoadUnionEnd(RoadNetworkNode node) { }
-        public int ConnectionSetIndex { get { return -1; } }
         public void CreateLayout(RoadBuilder roadBuilderObject) { }
         public void CreateStreetLayout(RoadBuilder roadBuilderObject) { }
         public void CreateMesh(IRoadBuildData roadBuilderObject) { }
-        public void AddStreetList(string streetFullName) { }
     }
 
     public class RoadUnionJunction : IRoadUnion
     {
         public RoadUnionJunction(RoadNetworkNode node) { }
-        public int ConnectionSetIndex { get { return -1; } }
         public void CreateLayout(RoadBuilder roadBuilderObject) { }
         public void CreateStreetLayout(RoadBuilder roadBuilderObject) { }
         public void CreateMesh(IRoadBuildData roadBuilderObject) { }
-        public void AddStreetList(string streetFullName) { }
     }
 }
