@@ -108,10 +108,6 @@ namespace UnityEngine
 
         internal static void Register(GameObject go)
         {
-            if (!go.m_IsPrefab)
-            {
-                go.m_Scene = SceneManagement.SceneManager.CurrentBuildScene;
-            }
             s_Objects.Add(go);
         }
 
@@ -727,7 +723,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         readonly MonoBehaviour m_Owner;
-        internal readonly IEnumerator m_Root;
         readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
         object m_Wait;
         float m_WaitUntil;
@@ -736,7 +731,6 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             m_Owner = owner;
-            m_Root = routine;
             m_Stack.Push(routine);
         }
 

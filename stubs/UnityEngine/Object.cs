@@ -111,7 +111,6 @@ namespace UnityEngine
         internal bool m_ActiveSelf = true;
         internal bool m_DontDestroy;
         internal bool m_IsPrefab;
-        internal string m_Scene;
         readonly Transform m_Transform;
 
         public string tag = "Untagged";

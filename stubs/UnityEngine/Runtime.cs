@@ -275,7 +275,6 @@ namespace UnityEngine.SceneManagement
         static readonly List<KeyValuePair<Scene, KeyValuePair<LoadSceneMode, AsyncOperation>>> s_Pending = new List<KeyValuePair<Scene, KeyValuePair<LoadSceneMode, AsyncOperation>>>();
         internal static readonly List<string> s_Loaded = new List<string>();
         static Scene s_Active;
-        internal static string CurrentBuildScene;
 
         // The host's build settings: a scene's name and the code that builds its objects.
         public static void Register(string name, Action build)
@@ -294,7 +293,6 @@ namespace UnityEngine.SceneManagement
             s_Pending.Clear();
             s_Loaded.Clear();
             s_Active = new Scene();
-            CurrentBuildScene = null;
         }
 
         public static Scene GetActiveScene()
@@ -340,8 +338,6 @@ namespace UnityEngine.SceneManagement
                     s_Active = scene;
                 }
                 s_Loaded.Add(scene.name);
-                string previous = CurrentBuildScene;
-                CurrentBuildScene = scene.name;
                 Engine.BeginDefer();
                 try
                 {
@@ -350,7 +346,6 @@ namespace UnityEngine.SceneManagement
                 finally
                 {
                     Engine.EndDefer();
-                    CurrentBuildScene = previous;
                 }
                 load.Value.Value.Complete();
             }
