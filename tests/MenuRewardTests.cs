@@ -1,7 +1,6 @@
 using System;
-using System.Diagnostics;
+using System.IO;
 using System.Reflection;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -41,26 +40,20 @@ public class MenuRewardTests
     }
 
     [Fact]
-    public void ReviewFromTheThirdStartPostsALongNo()
+    public void ReviewFromTheThirdStartPostsALongNoButNotAShortOne()
     {
-        Game game = new Game("main", () => PrefsHelper.SetInt("game_start_count", 2));
-        Assert.Contains("ReviewPanel/Question/No", game.Show());
-        game.Run("click No", "type ReviewText The brakes feel too soft in the rain");
-        Assert.Contains("THANK YOU!", game.Run("click Send", "show"));
-        Assert.True(Posted(game, 12000));
-        Assert.Equal(1, PlayerPrefs.GetInt("review_already_done"));
-    }
-
-    // The post is a real web call: real time passes for it to end, in an error as the tests have no backend.
-    static bool Posted(Game game, int ms)
-    {
-        Stopwatch watch = Stopwatch.StartNew();
-        while (!game.Output.ToString().Contains("error sending review") && watch.ElapsedMilliseconds < ms)
+        using WebBackend backend = new WebBackend("{}");
+        foreach (string text in new[] { "The brakes feel too soft in the rain", "too short" })
         {
-            Thread.Sleep(50);
-            game.Run("wait 0.1");
+            Game game = new Game("main", () => PrefsHelper.SetInt("game_start_count", 2));
+            Assert.Contains("ReviewPanel/Question/No", game.Show());
+            game.Run("click No", "type ReviewText " + text);
+            Assert.Contains("THANK YOU!", game.Run("click Send", "show"));
+            Assert.Equal(1, PlayerPrefs.GetInt("review_already_done"));
         }
-        return game.Output.ToString().Contains("error sending review");
+        string log = File.ReadAllText(backend.ReviewLog);
+        Assert.Contains("review=The brakes feel too soft in the rain", log);
+        Assert.DoesNotContain("too short", log);
     }
 
     [Theory]
@@ -84,13 +77,5 @@ public class MenuRewardTests
         Assert.Contains(output, game.Run("click " + first, "click " + answer));
         Assert.DoesNotContain("ReviewPanel", game.Show());
         Assert.Equal(1, PlayerPrefs.GetInt("review_already_done"));
-    }
-
-    [Fact]
-    public void AShortNoIsNotPosted()
-    {
-        Game game = new Game("main", () => PrefsHelper.SetInt("game_start_count", 2));
-        game.Run("click No", "type ReviewText too short", "click Send");
-        Assert.False(Posted(game, 1000));
     }
 }

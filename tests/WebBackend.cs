@@ -11,6 +11,7 @@ public sealed class WebBackend : IDisposable
     static readonly int Port = FreePort();
     public static readonly string Www = Path.Combine(AppContext.BaseDirectory, "www");
     readonly TcpListener listener;
+    public readonly string ReviewLog;
 
     [ModuleInitializer]
     internal static void SetProxy()
@@ -33,6 +34,7 @@ public sealed class WebBackend : IDisposable
             }
             File.WriteAllText(Path.Combine(www, "apps/webconfigurator/android/api_v3.php"), config);
         }
+        ReviewLog = Path.Combine(www, "..", "reviews.log");
         listener = Backend.Program.Start(Port, www);
     }
 
