@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 // Trigger in front of a traffic car: speed of the slowest vehicle inside it (traffic units, -1 when
-// none) and whether a pedestrian stands in it.
+// none) and whether a pedestrian stands in it. With no vehicle left in it, its car may go on.
 public class Radar : MonoBehaviour 
 {
 	public float frontVehicleSpeed = -1;
@@ -44,6 +44,11 @@ public class Radar : MonoBehaviour
 			{
 				frontVehicleSpeed = speed;
 			}
+		}
+
+		if (frontVehicleSpeed < 0 && vehicle != null)
+		{
+			vehicle.vehicleInFront = false;
 		}
 	}
 

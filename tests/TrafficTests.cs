@@ -7,7 +7,8 @@ using Xunit;
 public class TrafficTests
 {
     // The car waits at the red light, turns right (blinking) onto the north road, takes its speed sign, waits for
-    // the pedestrian, stops behind a car put in its way and goes on round the block through the slow-down zone.
+    // the pedestrian, stops behind the player's car put in its way and, once the player has driven
+    // off slowly, goes on round the block through the slow-down zone.
     [Fact]
     public void TheTrafficCarGoesRoundTheBlock()
     {
@@ -24,12 +25,9 @@ public class TrafficTests
             if (i == 300)
             {
                 player.position = car.transform.position + car.transform.forward * 7 + Vector3.up;
+                player.rotation = car.transform.rotation;
             }
-            if (i == 330)
-            {
-                player.position = new Vector3(2, 1, 0);
-            }
-            game.Run("wait 0.1");
+            game.Run(i == 330 || i == 350 ? "press Throttle" : i == 335 || i == 365 ? "release Throttle" : "wait 0.1");
             string state = follower.IsMoving() ? "at " + follower.speed.ToString("0.#") : car.semaphoreRed ? "red light" : car.radar.pedestrianDetected ? "pedestrian" : "vehicle";
             if (round.Count == 0 || round[round.Count - 1] != state)
             {
