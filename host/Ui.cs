@@ -66,7 +66,7 @@ public static class Ui
     public static void Overlays(Transform canvas)
     {
         GameObject loading = Obj("Loading", canvas, false);
-        Label(loading.transform, "Text");
+        Localized(loading.transform, "Text", LANG.Key.LOADING);
         Add<UILoading>("UILoading", canvas).loadingGameObject = loading;
 
         GameObject message = Obj("Message", canvas, false);

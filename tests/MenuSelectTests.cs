@@ -95,7 +95,8 @@ public class MenuSelectTests
 
         Assert.Contains("LEVEL LOCKED", game.Run("click Plate3", "show"));
         Assert.Contains("text Canvas/Plates/Plate2/Highlight: CHOSEN", game.Run("click Plate2", "show"));
-        Assert.Contains("scenes: game, city, L1", game.Run("click Play", "wait 1", "show"));
+        Assert.Contains("text Canvas/Loading/Text: LOADING...", game.Run("click Play", "show"));
+        Assert.Contains("scenes: game, city, L1", game.Run("wait 1", "show"));
     }
 
     [Fact]
