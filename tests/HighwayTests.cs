@@ -50,6 +50,39 @@ public class HighwayTests
         Assert.Contains("text Canvas/LevelFailedPanel/XP: -50 XP", screen);
     }
 
+    // Held at about 105 km/h behind a car of the player's lane, the player swings out to the left and passes it:
+    // with the left blinker on that scores, without it nothing.
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void OvertakingOnTheLeftScoresWithTheBlinker(bool blinker)
+    {
+        Game game = Highway(2);
+        game.Run("wait 1", "click Go", "toggle Seatbelt on");
+        RCC_CarControllerV3 car = Game.Find<RCC_CarControllerV3>();
+        OvertakeChecker overtake = Game.Find<OvertakeChecker>();
+        bool throttle = false;
+        for (int i = 0; overtake.state == OvertakeChecker.State.IDLE; i++)
+        {
+            Assert.True(i < 200, "no car ahead");
+            if (car.speed < 105 != throttle)
+            {
+                throttle = !throttle;
+                game.Run((throttle ? "press" : "release") + " AutoTransmission/Throttle");
+            }
+            game.Run("wait 0.1");
+        }
+        game.Run("release AutoTransmission/Throttle", blinker ? "toggle LeftBlinker on" : "wait 0", "tilt -1", "wait 0.26", "tilt 1", "wait 0.26", "tilt 0");
+        for (int i = 0; overtake.state != OvertakeChecker.State.IDLE; i++)
+        {
+            Assert.True(i < 30, "not passed");
+            game.Run("wait 0.1");
+        }
+        string screen = game.Show();
+        Assert.DoesNotContain("LevelFailedPanel", screen);
+        Assert.Equal(blinker, screen.Contains("text Canvas/EventMessage/Text: +100 XP CORRECT OVERTAKE BLINKER USAGE!"));
+    }
+
     [Theory]
     [InlineData(1, -4, 80, 77)]
     [InlineData(4, -4, 80, 0)]

@@ -92,7 +92,9 @@ public static partial class Scenes
         GameObject car = Ui.Obj("TrafficCar" + i, holder);
         car.layer = TrafficLayer;
         car.transform.position = new Vector3(100 + 10 * i, 0, -400);
-        car.AddComponent<BoxCollider>().size = new Vector3(2, 1.5f, 4);
+        BoxCollider box = car.AddComponent<BoxCollider>();
+        box.center = Vector3.up;
+        box.size = new Vector3(2, 1.5f, 4);
         car.AddComponent<Rigidbody>().isKinematic = true;
         car.AddComponent<PathFollower>().rotationSpeed = 5f;
         car.AddComponent<TrafficVehicleController>().enabled = false;
