@@ -30,6 +30,7 @@ public class GasCanController : MonoBehaviour {
 	public void OnExitCar(){
 		// This reads the car's static instance, so a FuelController must be alive in the scene.
 		if(FuelController.Instance._fuel <= 0){
+			_fuel = 0;
 			gascanFuelBar.fillAmount = 0;
 			gascan.gameObject.SetActive(true);
 			gascanUI.SetActive (true);
@@ -41,13 +42,13 @@ public class GasCanController : MonoBehaviour {
 
 	void Update(){
 		if (IsRefuelling) {
-			// The stop check runs before the add, so the last step can pass 100: at 99 with a 0.1
-			// s frame, the level ends at 101.
+			// The stop check runs before the add, so the add is capped: at 99 with a 0.1 s frame,
+			// the level ends at 100.
 			if( _fuel >= 100){
                 IsRefuelling = false;
             }
 			
-			_fuel += 20 * Time.deltaTime;
+			_fuel = Mathf.Min(_fuel + 20 * Time.deltaTime, 100);
 			// The car's fuel is overwritten rather than added to, so during a refill it always
 			// equals the can's level.
 			FuelController.Instance._fuel = _fuel;

@@ -58,9 +58,9 @@ public class PlayerMove : MonoBehaviour {
         // The target speed scales with stick deflection: a half-pushed stick while standing aims
         // at 3 * 0.5 = 1.5 units per second.
         speed = Mathf.Lerp(speed, currentSpeed * input.magnitude, 20 * Time.deltaTime);
-        // Rotating by the camera turns stick-forward into camera-forward, so pushing up walks away
-        // from the camera.
-        movement = _smoothCamera.transform.rotation * input.normalized * speed * Time.deltaTime;
+        // Rotating by the camera's yaw turns stick-forward into camera-forward on the ground, so pushing
+        // up walks away from the camera whatever its pitch.
+        movement = Quaternion.Euler(0, _smoothCamera.transform.eulerAngles.y, 0) * input.normalized * speed * Time.deltaTime;
         _rigidbody.MovePosition(transform.position + movement);
     }
 

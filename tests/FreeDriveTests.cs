@@ -32,7 +32,7 @@ public class FreeDriveTests
         Assert.Equal("Abby(Clone)", abby.name);
         Assert.False(GasCanController.Instance.gascan.gameObject.activeSelf);
         Transform camera = Game.Find<SmoothCamera>().transform;
-        Vector3 start = abby.transform.position, look = camera.forward;
+        Vector3 start = abby.transform.position, look = new Vector3(camera.forward.x, 0, camera.forward.z);
         screen = game.Run("joystick LeftJoystick 0 1", "wait 1", "joystick LeftJoystick 0 0", "wait 0.5", "show");
         Vector3 walked = abby.transform.position - start;
         Assert.InRange(walked.magnitude, 2f, 4f);
@@ -96,5 +96,12 @@ public class FreeDriveTests
         Assert.Equal(can.gascanFuelBar.fillAmount * 100, FuelController.Instance._fuel, 0.01f);
         game.Run("wait 5");
         Assert.InRange(FuelController.Instance._fuel, 100f, 100.5f);
+
+        // back to the car, emptied again: the can shows empty and fills from nothing once more
+        game.Run("joystick LeftJoystick -0.2 -1", "wait 6", "joystick LeftJoystick 0 0", "wait 1", "click EnterVehicle");
+        FuelController.Instance._fuel = 0;
+        game.Run("click ExitVehicle", "joystick LeftJoystick 0.2 1", "wait 6", "joystick LeftJoystick 0 0", "wait 1");
+        Assert.InRange(can.gascanFuelBar.fillAmount, 0.1f, 0.9f);
+        Assert.Equal(can.gascanFuelBar.fillAmount * 100, FuelController.Instance._fuel, 0.01f);
     }
 }

@@ -30,8 +30,8 @@ public static partial class Scenes
         game.tpsCamera = Ui.Add<SmoothCamera>("TPSCamera");
         game.tpsCamera.gameObject.AddComponent<Camera>();
         game.tpsCamera.offset = new Vector3(0, 2, -6);
-        // level with the character's aim point: nothing in the engine stand-in holds a walk to the ground
-        game.tpsCamera.transform.position = new Vector3(0, 1.7f, -6);
+        // above the character's aim point, looking down at it
+        game.tpsCamera.transform.position = new Vector3(0, 3.7f, -6);
 
         game.lblXP = Ui.Label(canvas, "XP");
         game.speedLimit = Ui.Label(Ui.Obj("SpeedLimitSign", canvas).transform, "Value");
