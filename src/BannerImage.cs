@@ -33,7 +33,7 @@ public class BannerImage : MonoBehaviour
             byte[]    fileData = File.ReadAllBytes(WebConfigurator.Instance.BannerImagePath);
             Texture2D tex      = new Texture2D(BannerAd.WIDTH, BannerAd.HEIGHT);
             tex.LoadImage(fileData);                                                                                            //..this will auto-resize the texture dimensions
-            return Sprite.Create(tex, new Rect(0, 0, BannerAd.WIDTH, BannerAd.HEIGHT), Vector2.zero);
+            return Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), Vector2.zero);
         }
 
         return null;

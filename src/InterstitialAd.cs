@@ -71,7 +71,7 @@ public class InterstitialAd : MonoBehaviour
             byte[]    fileData = File.ReadAllBytes(WebConfigurator.Instance.InterstitialImagePath);
             var tex = new Texture2D(WIDTH, HEIGHT);
             tex.LoadImage(fileData);                                                                                            //..this will auto-resize the texture dimensions
-            return Sprite.Create(tex, new Rect(0, 0, BannerAd.WIDTH, BannerAd.HEIGHT), Vector2.zero);
+            return Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), Vector2.zero);
         }
 
         return null;

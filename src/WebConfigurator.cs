@@ -278,6 +278,9 @@ public class WebConfigurator : MonoBehaviour
             Log("interstitial exists. no need to download...");
             InterstitialImagePath = adPath;
 
+            if (InterstitialImagePath != null && onInterstitialAdLoaded != null)
+                onInterstitialAdLoaded();
+
             yield break;
         }
 
@@ -296,6 +299,9 @@ public class WebConfigurator : MonoBehaviour
                 InterstitialImagePath = null;
 
             Log("interstitial downloaded to: " + InterstitialImagePath);
+
+            if (InterstitialImagePath != null && onInterstitialAdLoaded != null)
+                onInterstitialAdLoaded();
         }
         else
         {

@@ -75,6 +75,21 @@ public class WebTests
     }
 
     [Fact]
+    public void AnInterstitialOfAnotherSizeKeptFromAnEarlierDownloadIsShownWhole()
+    {
+        const string file = "interstitial_240x160.png";
+        using WebBackend backend = new WebBackend("{\"interstitialAd\": \"" + file + "\", \"interstitialAdStoreId\": \"i\"}");
+        Game game = new Game("main", () =>
+        {
+            Directory.CreateDirectory(WebConfigurator.DownloadedAdsBasePath());
+            File.WriteAllBytes(Ad(file), File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "data", file)));
+        });
+        game.Run("wait 0.5", "click Exit");
+        UnityEngine.Sprite sprite = InterstitialAd.Instance.panelInterstitial.Find("AdImage").GetComponent<Image>().sprite;
+        Assert.Equal((240f, 160f), (sprite.rect.width, sprite.rect.height));
+    }
+
+    [Fact]
     public void AdBreaksCallBackAtOnceWhenOffTooSoonOrOffAndroid()
     {
         using WebBackend backend = new WebBackend();

@@ -1,5 +1,6 @@
 // Engine stand-in: rendering, audio, animation and web parts: state only, nothing is drawn or heard.
 using System;
+using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
@@ -59,9 +60,25 @@ namespace UnityEngine
             this.height = height;
         }
 
+        // Takes the size from the image's header, PNG or JPEG, as the engine resizes the texture to the image.
         public bool LoadImage(byte[] bytes)
         {
             data = bytes;
+            if (bytes != null && bytes.Length > 24 && bytes[0] == 0x89 && bytes[1] == 'P')
+            {
+                width = BinaryPrimitives.ReadInt32BigEndian(bytes.AsSpan(16));
+                height = BinaryPrimitives.ReadInt32BigEndian(bytes.AsSpan(20));
+            }
+            for (int i = 2; bytes != null && bytes.Length > 2 && bytes[0] == 0xFF && bytes[1] == 0xD8 && i + 9 < bytes.Length; i += 2 + BinaryPrimitives.ReadUInt16BigEndian(bytes.AsSpan(i + 2)))
+            {
+                // a start-of-frame marker holds the height, then the width
+                if (bytes[i + 1] >= 0xC0 && bytes[i + 1] <= 0xC3)
+                {
+                    height = BinaryPrimitives.ReadUInt16BigEndian(bytes.AsSpan(i + 5));
+                    width = BinaryPrimitives.ReadUInt16BigEndian(bytes.AsSpan(i + 7));
+                    break;
+                }
+            }
             return bytes != null && bytes.Length > 0;
         }
     }
