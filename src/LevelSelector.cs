@@ -118,10 +118,10 @@ public class LevelSelector : MonoBehaviour
 		if (Input.GetKeyDown(KeyCode.Escape)) {
 			OnBackClicked();
 		}
-		if (Input.GetKeyDown(KeyCode.X)) {
+		if (Debug.isDebugBuild && Input.GetKeyDown(KeyCode.X)) {
 			GameController.AddXP(1000);
 		}
-		if (Input.GetKeyDown(KeyCode.D)) {
+		if (Debug.isDebugBuild && Input.GetKeyDown(KeyCode.D)) {
 			PlayerPrefs.DeleteAll();
 		}
 	}

@@ -82,6 +82,16 @@ namespace UnityEngine
 
     public static class Debug
     {
+        // A development build: dotnet's Debug configuration, the one `dotnet run` and `dotnet test` build.
+        public static bool isDebugBuild
+        {
+#if DEBUG
+            get { return true; }
+#else
+            get { return false; }
+#endif
+        }
+
         public static void Log(object message)
         {
             Engine.Print("" + message);
