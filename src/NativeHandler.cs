@@ -51,7 +51,6 @@ public class NativeHandler : MonoBehaviour
         catch (Exception e)
         {
             Debug.LogWarning(e.Message);
-            SendCallback();
         }
     }
 

@@ -36,6 +36,10 @@ public class OnlineTests
     {
         Game game = new Game("mp_lobby", SignedIn);
         Assert.Contains("text Canvas/Menu/Title: Player", game.Show());
+        int breaks = 0;
+        NativeHandler.OnMenuBreak(() => breaks++);
+        Assert.Contains("NativeHandler", game.Run("click Share"));
+        Assert.Equal(1, breaks);
         Assert.Contains("InvitationPanel/Message: BOB WANTS TO PLAY WITH YOU!", game.Run("opponent invite Bob 1", "show"));
         Assert.Contains("scenes: mp_game, country, country_empty", game.Run("click Accept", "wait 0.2", "show"));
 
