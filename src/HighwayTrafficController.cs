@@ -54,7 +54,7 @@ public class HighwayTrafficController : MonoBehaviour {
 		if(Time.time < lastGenerationTime + UnityEngine.Random.Range(minGenTimeDelta, maxGenTimeDelta)) return;
 		if(activeVehiclesCount >= maxActiveVehicles) return;
 		
-		int vehicleIndex = UnityEngine.Random.Range(0, pasiveVehicles.Count - 1);
+		int vehicleIndex = UnityEngine.Random.Range(0, pasiveVehicles.Count);
 
 		int generateSuitableForWP = HighwayUtils.GetCircularIndex(pathWPCount, gameController.currentWP, generationFWDistanceWP);
 		int generatedPathIndex = generatePathIndex();
@@ -124,6 +124,7 @@ public class HighwayTrafficController : MonoBehaviour {
 				pasiveVehicles.Add(pathFollower);
 				activeVehicles.RemoveAt(i);
 				activeVehiclesCount--;
+				i--;
 			}
 		}
 	}

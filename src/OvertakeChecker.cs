@@ -44,7 +44,9 @@ public class OvertakeChecker : MonoBehaviour {
 			if (Physics.Raycast(radar.position, radar.forward, frontDistance, layermask))
 			{
 				state = State.DETECTED_FRONT_VEHICLE;
+				blinkerOk = false;
 				LogI("state changed: " + state);
+				StopAllCoroutines();
 				StartCoroutine(ResetState());
 			}
 		}

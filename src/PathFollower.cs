@@ -235,12 +235,6 @@ public class PathFollower : MonoBehaviour
 	// rotate towards the node we need to reach
 	public void LookAtNextNode()
 	{
-		if (path.isInverted)
-		{
-			currentPoint = currentPoint - 2;
-			currentPoint = currentPoint < 0 ? 0 : currentPoint;
-		}
-
 		// get the next node we need to reach
 		
 		Vector3 pos = path.GetNodePos(currentPoint);

@@ -51,7 +51,7 @@ public class HighwayTests
     }
 
     // Held at about 105 km/h behind a car of the player's lane, the player swings out to the left and passes it:
-    // with the left blinker on that scores, without it nothing.
+    // with the left blinker on that scores, without it nothing, nor does a later pass without it.
     [Theory]
     [InlineData(true)]
     [InlineData(false)]
@@ -62,25 +62,52 @@ public class HighwayTests
         RCC_CarControllerV3 car = Game.Find<RCC_CarControllerV3>();
         OvertakeChecker overtake = Game.Find<OvertakeChecker>();
         bool throttle = false;
-        for (int i = 0; overtake.state == OvertakeChecker.State.IDLE; i++)
+        void Drive(float speed, System.Func<int, bool> done)
         {
-            Assert.True(i < 200, "no car ahead");
-            if (car.speed < 105 != throttle)
+            for (int i = 0; !done(i); i++)
             {
-                throttle = !throttle;
-                game.Run((throttle ? "press" : "release") + " AutoTransmission/Throttle");
+                Assert.True(i < 200, "no car ahead");
+                if (car.speed < speed != throttle)
+                {
+                    throttle = !throttle;
+                    game.Run((throttle ? "press" : "release") + " AutoTransmission/Throttle");
+                }
+                game.Run("wait 0.1");
             }
-            game.Run("wait 0.1");
         }
-        game.Run("release AutoTransmission/Throttle", blinker ? "toggle LeftBlinker on" : "wait 0", "tilt -1", "wait 0.26", "tilt 1", "wait 0.26", "tilt 0");
-        for (int i = 0; overtake.state != OvertakeChecker.State.IDLE; i++)
+        void Swing(int steer)
         {
-            Assert.True(i < 30, "not passed");
-            game.Run("wait 0.1");
+            game.Run("tilt " + steer, "wait 0.26", "tilt " + -steer, "wait 0.26", "tilt 0");
         }
+        void Pass()
+        {
+            Drive(105, i => overtake.state != OvertakeChecker.State.IDLE);
+            throttle = false;
+            game.Run("release AutoTransmission/Throttle", blinker ? "toggle LeftBlinker on" : "wait 0");
+            Swing(-1);
+            for (int i = 0; overtake.state != OvertakeChecker.State.IDLE; i++)
+            {
+                Assert.True(i < 30, "not passed");
+                game.Run("wait 0.1");
+            }
+        }
+        Pass();
         string screen = game.Show();
         Assert.DoesNotContain("LevelFailedPanel", screen);
         Assert.Equal(blinker, screen.Contains("text Canvas/EventMessage/Text: +100 XP CORRECT OVERTAKE BLINKER USAGE!"));
+
+        if (blinker)
+        {
+            // back in the lane, the next car is passed without the blinker: only the checkpoint at 480 m scores
+            int xp = Game.Find<ScoreController>().xp;
+            blinker = false;
+            game.Run("toggle LeftBlinker off");
+            Drive(105, i => i == 10);
+            Swing(1);
+            Pass();
+            Assert.DoesNotContain("LevelFailedPanel", game.Show());
+            Assert.Equal(xp + ScoreController.SCORE_CHECKPOINT, Game.Find<ScoreController>().xp);
+        }
     }
 
     [Theory]
@@ -110,6 +137,7 @@ public class HighwayTests
                 int wp = (v.startPoint + count - 1) % count;
                 Assert.Equal(HighwayUtils.GetCircularIndex(count, highway.currentWP, 3), wp);
                 Assert.Equal(traffic.paths[v.pathIndex].GetComponent<PathController>(), v.path);
+                Assert.Equal(PathFollower.nfmod(v.GetCurrentPointNoMod(), count), v.GetCurrentPoint());
                 Assert.DoesNotContain(before, p => p.Key.pathIndex == v.pathIndex && p.Value >= wp - 2 && p.Value <= wp + 2);
                 added++;
             }
