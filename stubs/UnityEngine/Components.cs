@@ -64,12 +64,16 @@ namespace UnityEngine
         public bool LoadImage(byte[] bytes)
         {
             data = bytes;
-            if (bytes != null && bytes.Length > 24 && bytes[0] == 0x89 && bytes[1] == 'P')
+            if (bytes == null || bytes.Length < 24)
+            {
+                return bytes != null && bytes.Length > 0;
+            }
+            if (bytes[0] == 0x89 && bytes[1] == 'P')
             {
                 width = BinaryPrimitives.ReadInt32BigEndian(bytes.AsSpan(16));
                 height = BinaryPrimitives.ReadInt32BigEndian(bytes.AsSpan(20));
             }
-            for (int i = 2; bytes != null && bytes.Length > 2 && bytes[0] == 0xFF && bytes[1] == 0xD8 && i + 9 < bytes.Length; i += 2 + BinaryPrimitives.ReadUInt16BigEndian(bytes.AsSpan(i + 2)))
+            for (int i = 2; bytes[0] == 0xFF && bytes[1] == 0xD8 && i + 9 < bytes.Length; i += 2 + BinaryPrimitives.ReadUInt16BigEndian(bytes.AsSpan(i + 2)))
             {
                 // a start-of-frame marker holds the height, then the width
                 if (bytes[i + 1] >= 0xC0 && bytes[i + 1] <= 0xC3)
@@ -79,7 +83,7 @@ namespace UnityEngine
                     break;
                 }
             }
-            return bytes != null && bytes.Length > 0;
+            return true;
         }
     }
 
