@@ -9,11 +9,6 @@ public class Fader : MonoBehaviour
 
 	private bool fadingIn = false;
 
-	public Fader()
-	{
-
-	}
-
 	private void Awake()
 	{
 		this.canvasGroup = GetComponent<CanvasGroup>();

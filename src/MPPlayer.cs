@@ -1,8 +1,4 @@
 public abstract class MPPlayer
 {
     public abstract string GetId();
-
-    protected MPPlayer()
-    {
-    }
 }
