@@ -63,7 +63,7 @@ public class MPLobbyController : MonoBehaviour, MPLobbyListener
     // Use this for initialization
     private void Start()
     {
-        if (WebConfigurator.Instance.currentVersion > 32)
+        if (WebConfigurator.Instance.currentVersion > GameSettings.version)
         {
             btnUpdateNow.onClick.AddListener(() => OnUpdateClicked());
             btnUpdateClose.onClick.AddListener(() => OnUpdateClose());

@@ -80,6 +80,6 @@ public class SmoothCamera : MonoBehaviour {
     void UpdateTarget()
     {
         _targetPosition = target.transform.position;
-        _targetPosition.y = target.transform.position.y + 1.7f;
+        _targetPosition.y = target.transform.position.y + height;
     }
 }

@@ -133,7 +133,7 @@ public class WebConfigurator : MonoBehaviour
 
         SetConfigurationParams();
 
-        string apiUrl = new StringBuilder(WEB_CONFIGURATION_URL).Append("?app=").Append("com.example.drivingschool3d").Append("&v=").Append("32").ToString();
+        string apiUrl = new StringBuilder(WEB_CONFIGURATION_URL).Append("?app=").Append("com.example.drivingschool3d").Append("&v=").Append(GameSettings.version).ToString();
 
         Log("calling API: " + apiUrl);
 
@@ -167,9 +167,9 @@ public class WebConfigurator : MonoBehaviour
         Log("web configuration loaded");
         SetConfigurationParams();
 
-        Log("comparing game version. my=" + 32 + ", current=" + _configuration.currentVersion);
+        Log("comparing game version. my=" + GameSettings.version + ", current=" + _configuration.currentVersion);
 
-        if (_configuration.currentVersion > 32)
+        if (_configuration.currentVersion > GameSettings.version)
         {
             Log("update available. firing event");
 
