@@ -8,12 +8,12 @@ public class FinishCollider : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
-    if (other.tag != "Player") return;
+    if (other.tag != PlayerController.TAG) return;
     this.isActive = true;
   }
 	void OnTriggerExit(Collider other)
 	{
-    if (other.tag != "Player") return;
+    if (other.tag != PlayerController.TAG) return;
     this.isActive = false;
 	}
 }

@@ -68,13 +68,13 @@ public class FuelController : MonoBehaviour {
 	}
 
 	void OnTriggerEnter(Collider other){
-		if(other.tag == "RefuelMark"){
+		if(other.tag == FuelStationController.TAG){
 			IsRefuelling = true;
 		}
 	}
 
 	void OnTriggerExit(Collider other){
-		if(other.tag == "RefuelMark"){
+		if(other.tag == FuelStationController.TAG){
 			IsRefuelling = false;
 		}
 

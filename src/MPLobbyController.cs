@@ -112,7 +112,7 @@ public class MPLobbyController : MonoBehaviour, MPLobbyListener
     public void OnUpdateClicked()
     {
         Log.i("update clicked");
-        Application.OpenURL("https://play.google.com/store/apps/details?id=com.ixmelix.drivingschool3d");
+        Application.OpenURL(GameSettings.storeUrl);
     }
 
     public void OnUpdateClose()

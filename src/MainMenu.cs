@@ -45,7 +45,7 @@ public class MainMenu : MonoBehaviour {
     this.characterSelectionPanel.SetActive(false);
 
     this.musicPlayer = FindObjectOfType<MusicController>();
-    if(PrefsHelper.GetBool("player_music", IS_MUSIC_ON)) {
+    if(PrefsHelper.GetBool(PrefsHelper.PREFS_MUSIC, IS_MUSIC_ON)) {
       this.musicPlayer.PlayMenuMusic();
     }
   }

@@ -73,7 +73,7 @@ public class PlayerController : MonoBehaviour
 			game.LevelFailed(Localizator.Instance().GetString(LANG.Key.CRASHED) + "!", -100);
 		}
 
-		if (collision.collider.tag == "traffic_vehicle")
+		if (collision.collider.tag == TrafficVehicleController.TAG)
 		{
 			if (MainMenuController.GAME_MODE == MainMenuController.GameMode.FREE_RIDE || MainMenuController.GAME_MODE == MainMenuController.GameMode.MULTIPLAYER)
 			{

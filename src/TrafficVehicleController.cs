@@ -122,7 +122,7 @@ public class TrafficVehicleController : MonoBehaviour
 	
 	private void OnTriggerEnter(Collider other)
 	{
-		if (other.tag ==  "gate")
+		if (other.tag == IntersectionDetector.TAG_INTERSECTION_GATE)
 		{
 			enterGate 	= IntersectionDetector.CalculateGateIndex(other, transform.position);
 			this.currentIntersection = other.GetComponent<Intersection>();
@@ -166,7 +166,7 @@ public class TrafficVehicleController : MonoBehaviour
 
 	private void OnTriggerExit(Collider other)
 	{
-		if (other.tag ==  "gate")
+		if (other.tag == IntersectionDetector.TAG_INTERSECTION_GATE)
 		{
 			this.currentIntersection = null;
 			this.semaphoreRed = false;

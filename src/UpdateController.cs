@@ -26,7 +26,7 @@ public class UpdateController : MonoBehaviour {
   }
 
   public void OnUpdateClicked() {
-    Application.OpenURL("https://play.google.com/store/apps/details?id=com.ixmelix.drivingschool3d");
+    Application.OpenURL(GameSettings.storeUrl);
   }
 
   public void OnCloseClicked() {
