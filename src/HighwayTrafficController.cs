@@ -103,7 +103,7 @@ public class HighwayTrafficController : MonoBehaviour {
 	void Delete() {
 		int playerCurrentWP = gameController.currentWPNoMod;
 		for(int i=0; i<activeVehiclesCount; i++) {
-			var pathFollower = activeVehicles[i].GetComponent<PathFollower>();
+			var pathFollower = activeVehicles[i];
 
 			if(pathFollower.GetCurrentPointNoMod() > playerCurrentWP + deleteFWDistanceWP ||
 				pathFollower.GetCurrentPointNoMod() < playerCurrentWP - deleteBWDistanceWP) {

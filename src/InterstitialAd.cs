@@ -34,9 +34,7 @@ public class InterstitialAd : MonoBehaviour
         if (WebConfigurator.Instance == null)
             return false;
 
-        return
-            !(string.IsNullOrEmpty(WebConfigurator.Instance.InterstitialImagePath)) &&
-             (string.IsNullOrEmpty(WebConfigurator.Instance.InterstitialImagePath) == false);
+        return !string.IsNullOrEmpty(WebConfigurator.Instance.InterstitialImagePath);
     }
 
     public void ShowAd()

@@ -63,7 +63,7 @@ public class LevelPrefsHelper
 		if (intValue == -1) {
 			return defaultValue;
 		}
-		return (intValue == 1)? true : false;
+		return intValue == 1;
 	}
 	
 	/// <summary>
@@ -145,8 +145,7 @@ public class LevelPrefsHelper
 	/// </summary>
 	public static bool IsSoundOn(){
 		int on = PlayerPrefs.GetInt("is_sound_on",1);
-		bool value =  (on == 1 ? true : false);
-		return value;
+		return on == 1;
 	}
 
 	public static void SetSoundOn (bool status) {
@@ -156,8 +155,7 @@ public class LevelPrefsHelper
 
 	public static bool IsMusicOn(){
 		int on = PlayerPrefs.GetInt("is_music_on",1);
-		bool value =  (on == 1 ? true : false);
-		return value;
+		return on == 1;
 	}
 	
 	public static void SetMusicOn (bool status) {

@@ -18,12 +18,6 @@ public class PathController : MonoBehaviour {
 		{
 			nodes[i] = transform.GetChild(i).GetComponent<WaypointInfo>();
 		}
-		
-		// Calculate distance between nodes
-		for (int i = 0; i < nodeCount; i++)
-		{
-			float distance = (nodes[(i+1) % nodeCount].transform.position - nodes[i].transform.position).sqrMagnitude;
-		}
 	}
 	
 	// get node position

@@ -50,7 +50,7 @@ public class PrefsHelper {
   static public bool GetBool(string name, bool defaultValue) {
     var number = PlayerPrefs.GetInt(name, -1);
     if(number == -1) return defaultValue;
-    return (number == 1) ? true : false;
+    return number == 1;
   }
 
   static public float GetFloat(string name, float defaultValue) {

@@ -47,7 +47,7 @@ public class ReviewController : MonoBehaviour
         positiveClose.onClick.AddListener(() => OnCloseClicked());
 
         int     startCount        = PlayerPrefs.GetInt(PREFS_GAME_START_COUNT, 0);
-        bool    reviewAlreadyDone = PlayerPrefs.GetInt(PREFS_REVIEW_ALREADY_DONE, 0) == 0 ? false : true;
+        bool    reviewAlreadyDone = PlayerPrefs.GetInt(PREFS_REVIEW_ALREADY_DONE, 0) != 0;
 
         if (startCount > 1 && (reviewAlreadyDone == false))
         {

@@ -14,6 +14,6 @@ public class TextLocalizator : UnityEngine.MonoBehaviour
     public void UpdateText()
     {
         Text text = GetComponent<Text>();
-        text.text = prepend + Localizator.Instance().GetString(stringId).ToUpper() + string.Empty + append;
+        text.text = prepend + Localizator.Instance().GetString(stringId).ToUpper() + append;
     }
 }

@@ -42,10 +42,10 @@ public class UIInputControl : MonoBehaviour, IPointerEnterHandler, IPointerExitH
                 UIInput.INPUTHandbrake = isPressed ? 1 : 0;
                 break;
             case Type.LEFT:
-                UIInput.INPUTLeft = isPressed ? true : false;
+                UIInput.INPUTLeft = isPressed;
                 break;
             case Type.RIGHT:
-                UIInput.INPUTRight = isPressed ? true : false;
+                UIInput.INPUTRight = isPressed;
                 break;
         }
         

@@ -8,7 +8,6 @@ public class UnlockableItem : MonoBehaviour {
   public void Init() {
     if(this.isUnlocked) return; /// item unlocked forever
 
-    var isUnlocked = PlayerPrefs.GetInt(this.id, 0);
     /// Stupid workaround because free player score blocks it immediately 
     this.isUnlocked = GameController.GetXP() > this.cost || UnlockVehiclesShopItem.AreVehiclesUnlocked();
   }

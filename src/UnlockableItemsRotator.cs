@@ -47,7 +47,7 @@ public class UnlockableItemsRotator : MonoBehaviour {
   }
 
   public void ShowCurrentItem() {
-    this.selectedItem = this.items[this.selectedItemIndex].GetComponent<UnlockableItem>();
+    this.selectedItem = this.items[this.selectedItemIndex];
     this.selectedItem.Init();
 
     this.items[this.selectedItemIndex].gameObject.SetActive(true);

@@ -61,7 +61,7 @@ public class UpgradeItem : MonoBehaviour {
   public void Refresh(string vehicleId) {
     this.vehicleId = vehicleId;
     this.currentLevel = GetLevel();
-    var percentage = ((float)this.currentLevel / (float)LEVEL_MAX);
+    var percentage = (float)this.currentLevel / LEVEL_MAX;
     this.nextLevelCost = (this.currentLevel == LEVEL_MAX) ? -1 : (this.currentLevel + 1)  * LEVEL_COST;
     this.level.size = percentage;
 
