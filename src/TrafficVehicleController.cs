@@ -55,17 +55,17 @@ public class TrafficVehicleController : MonoBehaviour
 			return;
 		}
 
-		float vehicleInFront = this.radar.frontVehicleSpeed;
+		float frontVehicleSpeed = this.radar.frontVehicleSpeed;
 
-		if (vehicleInFront < 0)
+		if (frontVehicleSpeed < 0)
 		{
 			return;
 		}
 
 		// adjust speed
-		SetSpeed(vehicleInFront);
+		SetSpeed(frontVehicleSpeed);
 
-		if (vehicleInFront == 0)
+		if (frontVehicleSpeed == 0)
 		{
 			speedLimit = detectedSpeedLimit * 0.9f;
 			pathFollower.speed = 0;

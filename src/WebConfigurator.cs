@@ -55,7 +55,7 @@ public class WebConfigurator : MonoBehaviour
     public  const    string               WEB_CONFIGURATION_URL = "http://backend.example/apps/webconfigurator/android/api_v3.php";
     public  const    string               APP_STORE_BASE_URL     = "https://play.google.com/store/apps/details?id=";
 
-    private const    string               IXMELIX_ADS_4x3        = "http://backend.example/apps/webconfigurator/ads_480x320/"; 
+    private const    string               IXMELIX_ADS_480x320    = "http://backend.example/apps/webconfigurator/ads_480x320/"; 
     public  const    int                  CACHE_TIME_DAYS        = 5;
 
     public  static   readonly bool        DEBUG                  = false;
@@ -212,7 +212,7 @@ public class WebConfigurator : MonoBehaviour
 
     IEnumerator DownloadBanner()
     {
-        var adUrl = IXMELIX_ADS_4x3 + _configuration.bannerAd;
+        var adUrl = IXMELIX_ADS_480x320 + _configuration.bannerAd;
         var adPath = DownloadedAdsBasePath() + _configuration.bannerAd;
 
         if (!IsInsideAdsFolder(adPath))
@@ -262,7 +262,7 @@ public class WebConfigurator : MonoBehaviour
 
     IEnumerator DownloadInterstitial()
     {
-        var adUrl = IXMELIX_ADS_4x3 + _configuration.interstitialAd;
+        var adUrl = IXMELIX_ADS_480x320 + _configuration.interstitialAd;
         var adPath = DownloadedAdsBasePath() + _configuration.interstitialAd;
 
         if (!IsInsideAdsFolder(adPath))
