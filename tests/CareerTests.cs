@@ -133,7 +133,7 @@ public class CareerTests
         Assert.Equal(-150, score.xp);
     }
 
-    // Job 19: the start panel fades in, event messages and toasts fade out, the markers cycle, stars show.
+    // The start panel fades in, event messages and toasts fade out, the markers cycle, stars show.
     [Fact]
     public void PanelsFadeInAndMessagesFadeOut()
     {

@@ -1,4 +1,4 @@
-// Online play (job 16): sign-in, lobby and the game for two, the other player typed with `opponent`.
+// Online play: sign-in, lobby and the game for two, the other player typed with `opponent`.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
